@@ -1,6 +1,10 @@
 // The start program's input: each command stands for what a player does on the device.
 //   click NAME         a touch on the active object NAME (it gets OnClick, as NGUI's camera sends it)
 //   send METHOD [ARG]  the message a button of the unwritten scene would send to the scene's root script
+//   type NAME TEXT     typing on the device keyboard into the input field NAME
+//   pick NAME WHEEL I  turning wheel WHEEL of the picker NAME to its entry I (both from 0)
+//   drag NAME X,Y X,Y...  a finger put on NAME at the first point, moved through the others, lifted
+//   press NAME SECONDS a finger held on NAME for that long, then lifted
 //   key NAME           a key of the device let go (Escape is the Android back key)
 //   wait SECONDS       runs the player loop for that much game time
 //   show               the scene's name, the text of every active label, the objects a click reaches
@@ -30,6 +34,15 @@ namespace GameStart
 				case "send":
 					string[] call = rest.Split(new[] { ' ' }, 2);
 					if (!Send(call[0], call.Length > 1 ? call[1] : null)) output.WriteLine("no scene root to send to");
+					break;
+				case "type":
+				case "pick":
+				case "drag":
+				case "press":
+					string[] target = rest.Split(new[] { ' ' }, 2);
+					GameObject go = EngineLoop.SceneObjects().LastOrDefault(g => g.name == target[0] && g.activeInHierarchy);
+					if (go == null) output.WriteLine("no active object '" + target[0] + "'");
+					else Touch(parts[0], go, target.Length > 1 ? target[1] : string.Empty);
 					break;
 				case "key":
 					Input.ReleaseKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
@@ -63,7 +76,7 @@ namespace GameStart
 			if (!go.activeInHierarchy) return false;
 			Collider collider = go.GetComponents<Collider>().FirstOrDefault();
 			if (collider != null && !collider.enabled) return false;
-			return go.GetComponents<MonoBehaviour>().Any(c => HasMethod(c, "OnClick"));
+			return go.GetComponents<MonoBehaviour>().Any(c => c.enabled && HasMethod(c, "OnClick"));
 		}
 
 		public static bool Click(string name)
@@ -73,6 +86,51 @@ namespace GameStart
 			target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			EngineLoop.Step();
 			return true;
+		}
+
+		// The device's input on one object: the keyboard, a picker's wheel, or a finger.
+		public static void Touch(string kind, GameObject go, string arg)
+		{
+			switch (kind)
+			{
+				case "type":
+					go.SendMessage("OnInput", arg, SendMessageOptions.DontRequireReceiver);
+					break;
+				case "pick":
+					go.SendMessage("OnPick", arg, SendMessageOptions.DontRequireReceiver);
+					break;
+				case "press":
+					Finger(go, new Vector2(Screen.width / 2, Screen.height / 2), true);
+					EngineLoop.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+					Finger(go, UICamera.currentTouch.pos, false);
+					break;
+				case "drag":
+					Vector2[] points = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(p =>
+					{
+						string[] xy = p.Split(',');
+						return new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+					}).ToArray();
+					Finger(go, points[0], true);
+					for (int i = 1; i < points.Length; i++)
+					{
+						Vector2 delta = points[i] - points[i - 1];
+						UICamera.currentTouch.pos = points[i];
+						UICamera.currentTouch.totalDelta = points[i] - points[0];
+						go.SendMessage("OnDrag", delta, SendMessageOptions.DontRequireReceiver);
+						EngineLoop.Step();
+					}
+					Finger(go, points[points.Length - 1], false);
+					break;
+			}
+			EngineLoop.Step();
+		}
+
+		// NGUI's camera: the touch it reports, then OnPress to the object touched.
+		static void Finger(GameObject go, Vector2 pos, bool down)
+		{
+			if (down) UICamera.currentTouch = new UICamera.MouseOrTouch { pos = pos, totalDelta = Vector2.zero };
+			else UICamera.currentTouch.pos = pos;
+			go.SendMessage("OnPress", down, SendMessageOptions.DontRequireReceiver);
 		}
 
 		public static bool Send(string method, string arg)
@@ -91,6 +149,8 @@ namespace GameStart
 				if (!go.activeInHierarchy) continue;
 				foreach (GUIText text in go.GetComponents<GUIText>())
 					if (!string.IsNullOrEmpty(text.text)) yield return text.text;
+				foreach (UILabel label in go.GetComponents<UILabel>())
+					if (!string.IsNullOrEmpty(label.text) && label.enabled) yield return label.text;
 			}
 		}
 

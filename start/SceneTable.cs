@@ -42,6 +42,13 @@ namespace GameStart
 		{
 			if (filled) return;
 			filled = true;
+			AndroidDevice.RegisterAll();
+			// The kinds of asset the game's Resources folders held where the code loads them untyped.
+			Resources.RegisterKind("Sound/", typeof(AudioClip));
+			Resources.RegisterKind("-png", typeof(Material));
+			Resources.RegisterKind("Work/FarmScene/BG/", typeof(exSpriteAnimClip));
+			// What the prefabs wired: the touch blocker of the message layer is its own collider.
+			EngineLoop.SetFieldRule(typeof(SystemLayerMgr), "touchCollider", EngineLoop.Own);
 			Scene("IntroCIScene", "IntroCIScene");
 			Scene("IntroScene", "IntroSceneControl");
 			Scene("MainMenu", "IntroMenu");

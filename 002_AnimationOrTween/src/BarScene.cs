@@ -121,7 +121,7 @@ public class BarScene : MonoBehaviour {
 		string bgPath = PPUtil.GetAssetBundlePath("Work/BarScene/Bar_BG");
 		_bundleHandleBG = BundleLoader.Instance.Download(bgPath);
 		// Polls once per frame; mBG and spBG stay unset until the download leaves IN_PROGRESS.
-		while ( _bundleHandleBG.state == BundleState.IN_PROGRESS ) {
+		while ( _bundleHandleBG.state == BundleDownloadState.InProgress ) {
 			yield return new WaitForEndOfFrame();
 		}
 
@@ -190,8 +190,8 @@ public class BarScene : MonoBehaviour {
 
 		// Waits for both downloads, because clips come from _bundleHandleAni and the sprite name
 		// needs spBG from the background.
-		while ( _bundleHandleAni.state == BundleState.IN_PROGRESS ||
-				_bundleHandleBG.state == BundleState.IN_PROGRESS) {
+		while ( _bundleHandleAni.state == BundleDownloadState.InProgress ||
+				_bundleHandleBG.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 

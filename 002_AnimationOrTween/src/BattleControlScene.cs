@@ -1111,7 +1111,7 @@ public class BattleControlScene : MonoBehaviour {
         }
         assetBundleName = PPUtil.GetAssetBundlePath(assetBundleName);
         _bundleHandleAni = BundleLoader.Instance.Download(assetBundleName);
-        while (_bundleHandleAni.state == BundleDownloadHandle.State.IN_PROGRESS) {
+        while (_bundleHandleAni.state == BundleDownloadState.InProgress) {
             yield return new WaitForEndOfFrame();
         }
 
@@ -1149,7 +1149,6 @@ public class BattleControlScene : MonoBehaviour {
             case 2: currentNPC = (CNPC)game.npcArray[3]; break;
             case 3: currentNPC = (CNPC)game.npcArray[2]; break;
         }
-        CNPC currentNPC = this.currentNPC;
 		
 		// Marks the duel as arena-style so checkBattleEnd skips the host's round commentary.
 		_isArena = true;
@@ -1168,9 +1167,9 @@ public class BattleControlScene : MonoBehaviour {
 
         switch(actorBattleType) {
             case 0: {
-                actorAbility1 = (int)eStat.Agility;  
-                actorAbility2 = (int)eStat.Strengh; 
-                actorAbility3 = (int)eStat.MartialArt;
+                actorAbility1 = (int)eStat.aStamina;  
+                actorAbility2 = (int)eStat.aStrength; 
+                actorAbility3 = (int)eStat.aMartialArts;
 
                 // NPC stats grow with in-game time: base × (year + timeRollbackCount + month ×
                 // 0.09). Example: base 10 in year 2, month 5, no rollback gives 10 × 2.45 = 24.5.
@@ -1184,9 +1183,9 @@ public class BattleControlScene : MonoBehaviour {
             }
             break;
             case 1: {
-                actorAbility1 = (int)eStat.Sensibility;  
-                actorAbility2 = (int)eStat.Cooking; 
-                actorAbility3 = (int)eStat.Huosework;
+                actorAbility1 = (int)eStat.aSensitivity;  
+                actorAbility2 = (int)eStat.aCooking; 
+                actorAbility3 = (int)eStat.aHousework;
 
                 npcAbility1 = currentNPC.sensitivityBase * (year + actor.timeRollbackCount + month * 0.09f);
                 npcAbility2 = currentNPC.cookingBase * (year + actor.timeRollbackCount + month * 0.09f);
@@ -1198,9 +1197,9 @@ public class BattleControlScene : MonoBehaviour {
             }
             break;
             case 2: {
-                actorAbility1 = (int)eStat.Art;  
-                actorAbility2 = (int)eStat.Intellect; 
-                actorAbility3 = (int)eStat.Character;
+                actorAbility1 = (int)eStat.aArts;  
+                actorAbility2 = (int)eStat.aIntelligent; 
+                actorAbility3 = (int)eStat.aCharacter;
 
                 npcAbility1 = currentNPC.artsBase * (year + actor.timeRollbackCount + month * 0.09f);
                 npcAbility2 = currentNPC.intelligentBase * (year + actor.timeRollbackCount + month * 0.09f);
@@ -1212,9 +1211,9 @@ public class BattleControlScene : MonoBehaviour {
             }
             break;
             case 3: {
-                actorAbility1 = (int)eStat.Charm; 
-                actorAbility2 = (int)eStat.Grace; 
-                actorAbility3 = (int)eStat.Conversation;
+                actorAbility1 = (int)eStat.aCharm; 
+                actorAbility2 = (int)eStat.aGrace; 
+                actorAbility3 = (int)eStat.aConversation;
 
                 npcAbility1 = currentNPC.charmBase * (year + actor.timeRollbackCount + month * 0.09f);
                 npcAbility2 = currentNPC.graceBase * (year + actor.timeRollbackCount + month * 0.09f);
@@ -1630,9 +1629,9 @@ public class BattleControlScene : MonoBehaviour {
 
         switch(actorBattleType) {
             case 0: {
-                    actorAbility1 = (int)eStat.Agility;
-                    actorAbility2 = (int)eStat.Strengh;
-                    actorAbility3 = (int)eStat.MartialArt;
+                    actorAbility1 = (int)eStat.aStamina;
+                    actorAbility2 = (int)eStat.aStrength;
+                    actorAbility3 = (int)eStat.aMartialArts;
 
                     npcAbility1 = currentNPC.staminaBase * (year + actor.timeRollbackCount + month * 0.09f);
                     npcAbility2 = currentNPC.strenghBase * (year + actor.timeRollbackCount + month * 0.09f);
@@ -1644,9 +1643,9 @@ public class BattleControlScene : MonoBehaviour {
                 }
                 break;
             case 1: {
-                    actorAbility1 = (int)eStat.Sensibility;  
-                    actorAbility2 = (int)eStat.Cooking; 
-                    actorAbility3 = (int)eStat.Huosework;
+                    actorAbility1 = (int)eStat.aSensitivity;  
+                    actorAbility2 = (int)eStat.aCooking; 
+                    actorAbility3 = (int)eStat.aHousework;
 
                     npcAbility1 = currentNPC.sensitivityBase * (year + actor.timeRollbackCount + month * 0.09f);
                     npcAbility2 = currentNPC.cookingBase * (year + actor.timeRollbackCount + month * 0.09f);
@@ -1658,9 +1657,9 @@ public class BattleControlScene : MonoBehaviour {
                 }
                 break;
             case 2: {
-                    actorAbility1 = (int)eStat.Art;
-                    actorAbility2 = (int)eStat.Intellect;
-                    actorAbility3 = (int)eStat.Character;
+                    actorAbility1 = (int)eStat.aArts;
+                    actorAbility2 = (int)eStat.aIntelligent;
+                    actorAbility3 = (int)eStat.aCharacter;
 
                     npcAbility1 = currentNPC.artsBase * (year + actor.timeRollbackCount + month * 0.09f);
                     npcAbility2 = currentNPC.intelligentBase * (year + actor.timeRollbackCount + month * 0.09f);
@@ -1672,9 +1671,9 @@ public class BattleControlScene : MonoBehaviour {
                 }
                 break;
             case 3: {
-                    actorAbility1 = (int)eStat.Charm;
-                    actorAbility2 = (int)eStat.Grace;
-                    actorAbility3 = (int)eStat.Conversation;
+                    actorAbility1 = (int)eStat.aCharm;
+                    actorAbility2 = (int)eStat.aGrace;
+                    actorAbility3 = (int)eStat.aConversation;
 
                     npcAbility1 = currentNPC.charmBase * (year + actor.timeRollbackCount + month * 0.09f);
                     npcAbility2 = currentNPC.graceBase * (year + actor.timeRollbackCount + month * 0.09f);

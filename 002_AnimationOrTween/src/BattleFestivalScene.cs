@@ -63,7 +63,7 @@ public class BattleFestivalScene : MonoBehaviour
 
         // SLMgr is only assigned here, so every talk and message call below depends on Awake
         // having passed the scene-type check.
-        PPUtil.AddPanelSystemLayer(this.gameObject, out SLMgr);
+        PPUtil.AddPanelSystemLayer(this.gameObject, ref SLMgr);
         PPUtil.AddPanelLetterBoxLayer(this.gameObject);
         PPUtil.AddGlobalEventMgr(true);
 
@@ -84,7 +84,7 @@ public class BattleFestivalScene : MonoBehaviour
         // February is always 28 days here, so a leap year is not counted.
         int[] monthDayArray = { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
         int gameYear = 0, gameMonth = 0, gameDay = 0;
-        PPUtil.GetCurrentDate(out gameYear, out gameMonth, out gameDay);
+        PPUtil.GetCurrentDate(ref gameYear, ref gameMonth, ref gameDay);
 
         // gameMonth is 1-based, hence the -1. The whole current month is spent, e.g. month 10 adds
         // 31 days.
@@ -344,7 +344,7 @@ public class BattleFestivalScene : MonoBehaviour
         // One day is taken back first so that the month check below reads the festival month;
         // battleOverAndChangeScene then adds it again.
         actor.gameDay -= 1;
-        PPUtil.GetCurrentDate(out gameYear, out gameMonth, out gameDay);
+        PPUtil.GetCurrentDate(ref gameYear, ref gameMonth, ref gameDay);
 
         if (actor.actorBirthMonth == gameMonth)
         {

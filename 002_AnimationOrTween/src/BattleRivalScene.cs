@@ -20,7 +20,7 @@ public class BattleRivalScene : MonoBehaviour
             return;
         }
 
-        PPUtil.AddPanelSystemLayer(this.gameObject, out SLMgr);
+        PPUtil.AddPanelSystemLayer(this.gameObject, ref SLMgr);
         PPUtil.AddPanelLetterBoxLayer(this.gameObject);
         PPUtil.AddGlobalEventMgr(true);
     }

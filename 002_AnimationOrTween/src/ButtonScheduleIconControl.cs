@@ -113,8 +113,8 @@ public class ButtonScheduleIconControl : MonoBehaviour {
 		#region 사용 변수...
 		MainGameData game = MainGameData.Instance;
 		// 탬플릿에서 읽어올 스케쥴 정보...
-		string localName;
-		string schduleCommnet;
+		string localName = null;
+		string schduleCommnet = null;
 
 		int iconIndex = 0;
 		int iconGrade = 0;
@@ -123,12 +123,12 @@ public class ButtonScheduleIconControl : MonoBehaviour {
 		#endregion
 
 		PPSchedule.GetScheduleInfo(game.actor, (eSchedule) index,
-		                          out localName,
-		                          out schduleCommnet,
-		                          out iconIndex,
-		                          out iconGrade,
-		                          out gold,
-		                          out needAge,
+		                          ref localName,
+		                          ref schduleCommnet,
+		                          ref iconIndex,
+		                          ref iconGrade,
+		                          ref gold,
+		                          ref needAge,
 		                          true);
 
 		// 현재 플레이어 나이..

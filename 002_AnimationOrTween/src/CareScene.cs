@@ -30,7 +30,7 @@ public class CareScene : MonoBehaviour
     void	Init ()
     {
         //-- panel
-        PPUtil.AddPanelSystemLayer (this.gameObject, out SLMgr);
+        PPUtil.AddPanelSystemLayer (this.gameObject, ref SLMgr);
         PPUtil.AddPanelBottomLayer (this.gameObject);
         PPUtil.AddPanelTopLayer (this.gameObject);
         PPUtil.AddPanelLetterBoxLayer (this.gameObject);
@@ -107,7 +107,7 @@ public class CareScene : MonoBehaviour
 
         //-- download
         _bundleHandleBG = BundleLoader.Instance.Download (assetBundleName);
-        while (_bundleHandleBG.state == EBundleDownloadState.RUNNING)
+        while (_bundleHandleBG.state == BundleDownloadState.InProgress)
         {
             yield return new WaitForEndOfFrame ();
         }
@@ -192,8 +192,8 @@ public class CareScene : MonoBehaviour
         _bundleHandleAni = BundleLoader.Instance.Download (assetBundleName);
         // Wait for the background bundle as well, so the sprite name chosen by doFrog, doDog or
         // doTiger is applied only once the background download has finished.
-        while (_bundleHandleAni.state == EBundleDownloadState.RUNNING
-                || _bundleHandleBG.state == EBundleDownloadState.RUNNING)
+        while (_bundleHandleAni.state == BundleDownloadState.InProgress
+                || _bundleHandleBG.state == BundleDownloadState.InProgress)
         {
             yield return new WaitForEndOfFrame ();
         }

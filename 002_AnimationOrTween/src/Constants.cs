@@ -617,3 +617,90 @@ public enum ePPMarketProvider
 	/// </summary>
 	_end 			= 8
 }
+
+/// <summary>
+/// Face indexes for SystemLayerMgr.ShowTalk: each is the number of a face sprite, as the other
+/// talks pass them as literals (butler 14, the daughter 8-13, thief 24, drunk 37; 15 is the plain
+/// face of speakers with none of their own).
+/// </summary>
+public enum eActorImageIndex {
+	집사_30대_얼굴_보통 = 14,
+	성장기_얼굴_보통 = 11,
+	성장기_얼굴_슬픔 = 10,
+	성장기_얼굴_화남 = 13,
+	성장기_얼굴_놀람 = 12,
+	취객_얼굴 = 37,
+	도둑_얼굴 = 24,
+	점쟁이_얼굴_놀람 = 15,
+	경찰_얼굴 = 15,
+};
+
+public enum eActorType {
+	Normal = 14,		// the butler's face
+	Doubt = 15,			// the fortune teller: the plain face
+};
+
+public enum eBustupResource {
+	eMother = 15,		// the tutoring client: the plain face
+};
+
+/// <summary>
+/// The five talents of a new daughter; the values index NewCharacterTalentScene.Checkbox and the
+/// getRatioWithAbilityType switch (0 martial, 1 housework, 2 arts, 3 social, 4 balance).
+/// </summary>
+public enum eInstinctType {
+	Genius = 0,
+	Learner = 1,
+	Athlete = 2,
+	Caring = 3,
+	Etcetera = 4,
+};
+
+/// <summary>
+/// Special battle cards, kept in CCommand.color beside the normal colours 0-2. The actor's and
+/// the NPC's share their values: initCommandButton deals NPC cards with the actor's.
+/// </summary>
+public enum ActorCounterCommand {
+	ACTOR_SUPER = 3,
+	ACTOR_COUNTER = 4,
+};
+
+public enum NPCCounterCommand {
+	NPC_SUPER = 3,
+	NPC_COUNTER = 4,
+};
+
+/// <summary>
+/// Calendar overlays on the wall, bits of PPActor.vacationFlag: the season bits RestScene sets
+/// (winter 1, spring 2, summer 4, fall 8).
+/// </summary>
+public enum eVacation {
+	CHRISTMAS = 1,
+	NEWYEAR = 2,
+	SUMMER = 4,
+	VALENTINES_DAY = 8,
+};
+
+/// <summary>
+/// CGameItem.itemSubType of furniture, beside ePPItemSubType's None and Pet.
+/// </summary>
+public enum eSubType {
+	가구 = 2,
+};
+
+/// <summary>
+/// Slots of MainGameData.npcArray.
+/// </summary>
+public enum ePP_CHARCTER_INDEX {
+	Kanna = 3,			// 아트리온 카나, the arts rival: the tutorial battle's opponent
+};
+
+/// <summary>
+/// Portal achievement ids of the home's events.
+/// </summary>
+public enum ePMANG_ARCHIEVEMENT {
+	EVENT_FORTUNETELLER_MET = 4097,
+	EVENT_FORTUNETELLER_MET_PLUS = 4098,
+	VILLAGE_DAY_4900 = 4099,
+	VILLAGE_HELP_ITEM = 4100,
+};

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class DefaultScene : MonoBehaviour {
+public partial class DefaultScene : MonoBehaviour {
 	private void CheckRivalTalk()
     {
         int rivalIndex = -1;

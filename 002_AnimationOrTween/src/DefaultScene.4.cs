@@ -115,7 +115,7 @@ public partial class DefaultScene : MonoBehaviour
 
 		private void ResetEventLayer ()
 		{
-				for (int i=0; i<(int)eEventLayer.EndOfLayer; i++) {
+				for (int i=0; i<(int)eEventLayer._End; i++) {
 						GameObject go = g_goEventImages [i];
 		
 						if (go != null) {

@@ -56,7 +56,7 @@ public partial class DefaultScene : MonoBehaviour {
 		// stamina, and 35-99 a plain line. Every event needs the Default status. When a roll of
 		// 0-4 fails the month checks, it falls through to the stress branch, so stress relief then
 		// has a 15 in 100 chance.
-		if(ratio < 5 && actor.currentGameActorStatus == eActorStatus.Default && month != 1 && month != bornMonth )
+		if(ratio < 5 && actor.currentGameActorStatus == eActorStatus.Normal && month != 1 && month != bornMonth )
 		{
 			//한 달 되돌리기
 			SLMgr.ShowTalk(PPUtil.NSLocalizedString("집사"), PPUtil.NSLocalizedString("아니! 이 시공간의 일그러짐은?", "집사"), 14, "TimeMachineStartCallback");
@@ -68,7 +68,7 @@ public partial class DefaultScene : MonoBehaviour {
 			SLMgr.ShowTalk(PPUtil.NSLocalizedString("집사"), PPUtil.NSLocalizedString("어떻게 이런일이... 월터 비숍의 시간과 차원의 이론에 의하면 이런일이 생길 수가 없을텐데..", "집사"), 14, "CloseCallback");
 			SLMgr.ShowTalk(PPUtil.NSLocalizedString("집사"), PPUtil.NSLocalizedString("아가씨 보육의 기간이 한달 더 생긴셈이군요. 좋은 일입니다.", "집사"), 14, "TalkCompleteCallback");
 		}
-		else if(ratio < 15 && actor.currentGameActorStatus == eActorStatus.Default )
+		else if(ratio < 15 && actor.currentGameActorStatus == eActorStatus.Normal )
 		{
 			//스트레스 줄이기
 			SLMgr.ShowTalk(actor.actorName, PPUtil.NSLocalizedString("아빠! 요즘 아빠를 자주보니 기분이 너무 좋아요.", "딸"), 11, "TalkStressStartCallback");
@@ -76,7 +76,7 @@ public partial class DefaultScene : MonoBehaviour {
 			SLMgr.ShowMessage(PPUtil.NSLocalizedString("스트레스가 100 감소했습니다."), "TalkStressCallback");
 			SLMgr.ShowTalk(actor.actorName, PPUtil.NSLocalizedString("아빠! 항상 감사합니다."), 11, "TalkCompleteCallback");
 		}
-		else if(ratio < 25 && actor.currentGameActorStatus == eActorStatus.Default)
+		else if(ratio < 25 && actor.currentGameActorStatus == eActorStatus.Normal)
 		{
 			//도덕심
 			SLMgr.ShowTalk(PPUtil.NSLocalizedString("집사"), PPUtil.NSLocalizedString("아가씨 쓰레기는 거리에 함부로 버리시면 안됩니다.", "집사"), 14, "TalkMoralityStartCallback");
@@ -86,7 +86,7 @@ public partial class DefaultScene : MonoBehaviour {
 			SLMgr.ShowMessage(PPUtil.NSLocalizedString("도덕심이 25 증가했습니다."), "TalkMoralityCallback");
 			SLMgr.ShowTalk(actor.actorName, PPUtil.NSLocalizedString("앞으로는 좀 더 예의바른 딸이 되도록 노력할께요!", "딸"), 8, "TalkCompleteCallback");
 		}
-		else if(ratio < 35 && actor.currentGameActorStatus == eActorStatus.Default)
+		else if(ratio < 35 && actor.currentGameActorStatus == eActorStatus.Normal)
 		{
 			//체력 튜토리얼
 			SLMgr.ShowTalk(actor.actorName, PPUtil.NSLocalizedString("아빠! 요즘 열심히 생활을 했더니 몸에 체력이 많이 붙은것 같아요!", "딸"), 11, "TalkStaminaStartCallback");

@@ -13,6 +13,7 @@ public partial class DefaultScene : MonoBehaviour
 		Vortex1,
 		Vortex2,
 		BG2,
+		White = BG2,	// the white overlay's slot: ShowEventWhiteFadeInCallback puts it on BG2
 		_End,
 	}
 

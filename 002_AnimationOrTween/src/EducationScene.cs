@@ -124,7 +124,7 @@ public class EducationScene : MonoBehaviour {
 	{
 		string path = PPUtil.GetAssetBundlePath( "Work/EducationScene/Education_BG" );
 		_bundleHandleBG = BundleLoader.Instance.Download( path );
-		while( _bundleHandleBG.state == BUNDLE_STATE.WAIT ) {
+		while( _bundleHandleBG.state == BundleDownloadState.InProgress ) {
 			yield return new WaitForEndOfFrame();
 		}
 		
@@ -273,7 +273,7 @@ public class EducationScene : MonoBehaviour {
 		_bundleHandleAni = BundleLoader.Instance.Download( assetBundleName );
 		// Waits on the background bundle too, because the sprite name set below needs spBG, which
 		// only exists once LoadBG has instantiated mBG from that bundle.
-		while( _bundleHandleAni.state == BUNDLE_STATE.WAIT || _bundleHandleBG.state == BUNDLE_STATE.WAIT ) {
+		while( _bundleHandleAni.state == BundleDownloadState.InProgress || _bundleHandleBG.state == BundleDownloadState.InProgress ) {
 			yield return new WaitForEndOfFrame();
 		}
 		

@@ -298,7 +298,7 @@ public class Ending : MonoBehaviour
 	{
 		// The loop polls once per frame while the handle is Downloading. Any other state ends the
 		// wait, and this code does not check for failure.
-		while(_bundleHandleEndingAtlas.state == BundleDownloadHandle.eHandleState.Downloading)
+		while(_bundleHandleEndingAtlas.state == BundleDownloadState.InProgress)
 		{
 			yield return new WaitForEndOfFrame();
 		}

@@ -298,7 +298,7 @@ public class FarmScene : MonoBehaviour
         string path = PPUtil.GetAssetBundlePath("Work/FarmScene/Farm_BG");
         _bundleHandleBG = BundleLoader.Instance.Download(path);
 		
-		while(_bundleHandleBG.state == BundleLoadState.kPreparing) {
+		while(_bundleHandleBG.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 		
@@ -375,7 +375,7 @@ public class FarmScene : MonoBehaviour
 		// Waits on both bundles. The farm background handle was started by LoadBG from Reload, so
 		// it normally exists by the time this runs. Only when both have left kPreparing can clips
 		// be loaded from _bundleHandleAni and spBG be used.
-		while(_bundleHandleAni.state == BundleLoadState.kPreparing || _bundleHandleBG.state == BundleLoadState.kPreparing) {
+		while(_bundleHandleAni.state == BundleDownloadState.InProgress || _bundleHandleBG.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 		

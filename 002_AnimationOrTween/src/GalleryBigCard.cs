@@ -84,7 +84,7 @@ public class GalleryBigCard : MonoBehaviour {
 			BundleDownloadHandle handle = BundleLoader.Instance.Download( strAtlas );	
 			
 			// Waits for the download to finish, checking every 0.01 s.
-			while( handle.state == BundleLoader.State.DOWNLOADING )
+			while( handle.state == BundleDownloadState.InProgress )
 			{
 				yield return new WaitForSeconds(0.01f);				
 			}		

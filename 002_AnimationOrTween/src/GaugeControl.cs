@@ -49,12 +49,12 @@ public class GaugeControl : MonoBehaviour
 	                 int goalValue,
 	                 int addValue,
 	                 bool isAnimation,
-	                 float aniDealyTime,
-	                 int aniStartValue,
-	                 int gradeValue,
-	                 int statChangeValue,
-	                 float statChangeAniDelayTime,
-	                 float aniSpeed)
+	                 float aniDealyTime = 0f,
+	                 int aniStartValue = 0,
+	                 int gradeValue = 0,
+	                 int statChangeValue = 0,
+	                 float statChangeAniDelayTime = 0f,
+	                 float aniSpeed = 1f)
 	{
 		isGaugeAnimation = isAnimation;
 		this.aniDealyTime = aniDealyTime;

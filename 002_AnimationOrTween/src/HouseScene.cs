@@ -141,7 +141,7 @@ public class HouseScene : MonoBehaviour {
 		
 		// Polls once per frame until the download leaves the downloading state, then starts the
 		// chore with firstTime false.
-		while( _bundleHandleAni.state == BundleDownloadHandle.enBundleDownloadState.BUNDLE_DOWNLOADING )
+		while( _bundleHandleAni.state == BundleDownloadState.InProgress )
 		{
 			yield return new WaitForEndOfFrame();
 		}

@@ -23,7 +23,7 @@ public class IntroCIScene : MonoBehaviour
 	
 	void Awake()
 	{
-		PPUtil.AddPanelSystemLayer(gameObject, out SLMgr);
+		PPUtil.AddPanelSystemLayer(gameObject, ref SLMgr);
 	}
 	
 	// Use this for initialization

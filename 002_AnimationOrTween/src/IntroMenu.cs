@@ -15,7 +15,7 @@ public class IntroMenu : MonoBehaviour
 	void Awake()
 	{
 		PPUtil.AddPanelLetterBoxLayer(this.gameObject);
-		PPUtil.AddPanelSystemLayer(gameObject, out SLMgr);
+		PPUtil.AddPanelSystemLayer(gameObject, ref SLMgr);
 		PPUtil.AddGlobalEventMgr();
 		
 		// Without loadable save data, Continue is greyed out and its message is disabled.

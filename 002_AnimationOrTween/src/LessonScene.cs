@@ -119,7 +119,7 @@ public partial class LessonScene : MonoBehaviour
 	{
 		string path = PPUtil.GetAssetBundlePath("Work/LessonScene/Lesson_BG");
 		_bundleHandleBG = BundleLoader.Instance.Download(path);
-		while(_bundleHandleBG.state == BundleLoadState.Loading)		yield return new WaitForEndOfFrame();
+		while(_bundleHandleBG.state == BundleDownloadState.InProgress)		yield return new WaitForEndOfFrame();
 		
 		// The backdrop is placed 160 units up and scaled to 640 by 960.
 		mBG = PPUtil.AddPrefabsObject(_bundleHandleBG.asset.mainAsset as GameObject, this.gameObject.transform, new Vector3(0f,160f,0f), new Vector3(640f,960f,1f));
@@ -176,7 +176,7 @@ public partial class LessonScene : MonoBehaviour
 		
 		assetBundleName = PPUtil.GetAssetBundlePath(assetBundleName);
 		_bundleHandleAni = BundleLoader.Instance.Download(assetBundleName);
-		while(_bundleHandleAni.state == BundleLoadState.Loading || _bundleHandleBG.state == BundleLoadState.Loading) yield return new WaitForEndOfFrame();
+		while(_bundleHandleAni.state == BundleDownloadState.InProgress || _bundleHandleBG.state == BundleDownloadState.InProgress) yield return new WaitForEndOfFrame();
 
 		// Applies the level's backdrop now that both bundles are loaded. If LoadBG finished first
 		// it used the empty name and skipped this step.

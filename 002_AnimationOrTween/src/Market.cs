@@ -330,21 +330,21 @@ public class Market : MonoBehaviour {
 			{
 				if(menuIndex == PPMarketMenuIndex.Funiture)
 				{
-					if(gameItem.itemType != (int)PPItemListType.Item_Type_Furniture)
+					if(gameItem.itemType != (int)ePPItemType.Furniture)
 					{
 						continue;
 					}
 				}
 				else if(menuIndex == PPMarketMenuIndex.Cloth)
 				{
-					if(gameItem.itemType != (int)PPItemListType.Item_Type_Cloth)
+					if(gameItem.itemType != (int)ePPItemType.Cloth)
 					{
 						continue;
 					}
 				}
 				else if(menuIndex == PPMarketMenuIndex.Gear)
 				{
-					if(gameItem.itemType == (int)PPItemListType.Item_Type_Furniture || gameItem.itemType == (int)PPItemListType.Item_Type_Cloth)
+					if(gameItem.itemType == (int)ePPItemType.Furniture || gameItem.itemType == (int)ePPItemType.Cloth)
 					{
 						continue;
 					}
@@ -449,21 +449,21 @@ public class Market : MonoBehaviour {
 					{
 						if(menuIndex == PPMarketMenuIndex.Funiture)
 						{
-							if(gameItem.itemType != (int)PPItemListType.Item_Type_Furniture)
+							if(gameItem.itemType != (int)ePPItemType.Furniture)
 							{
 								continue;
 							}
 						}
 						else if(menuIndex == PPMarketMenuIndex.Cloth)
 						{
-							if(gameItem.itemType != (int)PPItemListType.Item_Type_Cloth)
+							if(gameItem.itemType != (int)ePPItemType.Cloth)
 							{
 								continue;
 							}
 						}
 						else if(menuIndex == PPMarketMenuIndex.Gear)
 						{
-							if(gameItem.itemType == (int)PPItemListType.Item_Type_Furniture || gameItem.itemType == (int)PPItemListType.Item_Type_Cloth)
+							if(gameItem.itemType == (int)ePPItemType.Furniture || gameItem.itemType == (int)ePPItemType.Cloth)
 							{
 								continue;
 							}
@@ -510,21 +510,21 @@ public class Market : MonoBehaviour {
 					{
 						if(menuIndex == PPMarketMenuIndex.Funiture)
 						{
-							if(gameItem.itemType != (int)PPItemListType.Item_Type_Furniture)
+							if(gameItem.itemType != (int)ePPItemType.Furniture)
 							{
 								continue;
 							}
 						}
 						else if(menuIndex == PPMarketMenuIndex.Cloth)
 						{
-							if(gameItem.itemType != (int)PPItemListType.Item_Type_Cloth)
+							if(gameItem.itemType != (int)ePPItemType.Cloth)
 							{
 								continue;
 							}
 						}
 						else if(menuIndex == PPMarketMenuIndex.Gear)
 						{
-							if(gameItem.itemType == (int)PPItemListType.Item_Type_Furniture || gameItem.itemType == (int)PPItemListType.Item_Type_Cloth)
+							if(gameItem.itemType == (int)ePPItemType.Furniture || gameItem.itemType == (int)ePPItemType.Cloth)
 							{
 								continue;
 							}

@@ -57,10 +57,10 @@ public class NewCharacterFinalScene : MonoBehaviour
 		zodiac.text = PPUtil.GetZodiacName(
 			MainGameData.Instance.new_actorBirthMonth, 
 			MainGameData.Instance.new_actorBirthDay, 
-			out temp);
+			ref temp);
 		
 		// The system layer shows the confirm dialog and has to exist before finalOkCallback runs.
-		PPUtil.AddPanelSystemLayer(gameObject, out SLMgr);
+		PPUtil.AddPanelSystemLayer(gameObject, ref SLMgr);
 		SLMgr.transform.localPosition = new Vector3(0f,0f,-5f);
 		
 		actor.gameObject.transform.localPosition = new Vector3(-137f,210f,-4f);

@@ -15,7 +15,7 @@ public class NewCharacterNameScene : MonoBehaviour
   // Use this for initialization
   void Start()
   {
-    PPUtil.AddPanelSystemLayer(gameObject, out SLMgr);
+    PPUtil.AddPanelSystemLayer(gameObject, ref SLMgr);
     PPUtil.AddPanelLetterBoxLayer(gameObject);
     SLMgr.transform.localPosition = new Vector3(0, 0, -5);
 

@@ -52,7 +52,7 @@ public class NewCharacterTalentScene : MonoBehaviour {
 
 	/// <summary>
 	/// Replaces the ability list with 19 values for the given type and records the type. Slot 0 is
-	/// always 0. NewCharacterTypeScene reads these by eStat index, starting from Intuition. An
+	/// always 0. NewCharacterTypeScene reads these by eStat index, starting from aStamina. An
 	/// unknown tag leaves the list empty and the type unchanged.
 	/// </summary>
 	void updateIntroMenuSceneActorAblityArrayWithSelectedTypeTag(int typeTag)

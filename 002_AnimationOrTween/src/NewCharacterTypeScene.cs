@@ -122,9 +122,9 @@ public class NewCharacterTypeScene : MonoBehaviour
         case 5: maxValue = 500; break;
     }
 
-    // Loops from Intuition to Aggressive. The ability list is indexed directly by the eStat value,
+    // Loops from aStamina to aSensitivity. The ability list is indexed directly by the eStat value,
     // so the order must match the order written in NewCharacterTalentScene.
-    for (int i = (int)eStat.Intuition; i <= (int)eStat.Aggressive; ++i)
+    for (int i = (int)eStat.aStamina; i <= (int)eStat.aSensitivity; ++i)
     {
         float val = (float)MainGameData.Instance.new_actorAbilityArray[i];
         float ratio = MainGameData.Instance.getRatioWithAbilityType((eStat)i);
@@ -133,33 +133,33 @@ public class NewCharacterTypeScene : MonoBehaviour
       switch (MainGameData.Instance.new_actorType)
       {
         case (int)eInstinctType.Genius:
-          if ((eStat)i == eStat.Intuition)
+          if ((eStat)i == eStat.aStamina)
           {
             haveRedMark = true;
           }
-          else if ((eStat)i == eStat.Perseverance)
+          else if ((eStat)i == eStat.aStrength)
           {
             haveRedMark = true;
           }
           break;
         case (int)eInstinctType.Learner:
-          if ((eStat)i == eStat.Aggressive)
+          if ((eStat)i == eStat.aSensitivity)
           {
             haveRedMark = true;
           }
           break;
         case (int)eInstinctType.Athlete:
-          if ((eStat)i == eStat.Performance)
+          if ((eStat)i == eStat.aIntelligent)
           {
             haveRedMark = true;
           }
           break;
         case (int)eInstinctType.Caring:
-          if ((eStat)i == eStat.Empathy)
+          if ((eStat)i == eStat.aGrace)
           {
             haveRedMark = true;
           }
-          else if ((eStat)i == eStat.Confidence)
+          else if ((eStat)i == eStat.aCharm)
           {
             haveRedMark = true;
           }

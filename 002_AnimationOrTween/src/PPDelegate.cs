@@ -198,7 +198,7 @@ public class PPDelegate : MonoBehaviour {
         // The cast assumes the payload decodes to a JSON object; a JSON array, scalar or
         // unparsable string gives a null or non-Hashtable result, so the indexer or the cast
         // throws and no purchase properties are sent back for this request.
-        Hashtable table = (Hashtable) Procurios.Public.JSON.JsonDecode(msg);
+        Hashtable table = (Hashtable) PPJSON.JSON.JsonDecode(msg);
         // A missing "transaction_id" key yields null from the Hashtable, and that null is passed
         // on unchanged; a non-string value, such as a bare number, makes this cast throw instead.
         string transactionId = (string)table["transaction_id"];

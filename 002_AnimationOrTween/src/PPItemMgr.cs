@@ -33,7 +33,7 @@ public class PPItemMgr
 		{	
 			CGameItem gameItem = (CGameItem)MainGameData.Instance.gameItemArray[itemIndex];
 			
-			if(gameItem.itemAbilityType0 != (int)eStat.NONE)
+			if(gameItem.itemAbilityType0 != Defines.aNone)
 			{
 				effectString += PPUtil.GetStatName( gameItem.itemAbilityType0 );
 				if(gameItem.itemAbilityValue0 > 0)
@@ -51,7 +51,7 @@ public class PPItemMgr
 			
 			// The comma is added before the second effect even when the first effect is NONE, so
 			// the string can start with ",".
-			if(gameItem.itemAbilityType1 != (int)eStat.NONE)
+			if(gameItem.itemAbilityType1 != Defines.aNone)
 			{
 				effectString += ",";
 				effectString += PPUtil.GetStatName( gameItem.itemAbilityType1 );
@@ -65,7 +65,7 @@ public class PPItemMgr
 				}
 			}
 
-			if(gameItem.itemSAbilityType0 != (int)eStat.NONE)
+			if(gameItem.itemSAbilityType0 != Defines.aNone)
 			{
 				if(isShort)
 				{

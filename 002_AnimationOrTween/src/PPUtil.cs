@@ -126,7 +126,7 @@ public class PPUtil
 		return eLocalizeType.KO;
 	}
 
-	public static string NSLocalizedString(string key, string comment)
+	public static string NSLocalizedString(string key, string comment = "")
 	{
 		return PPLocalization.instance.Get(key);
 	}

@@ -140,8 +140,8 @@ public class PanelTopControl : MonoBehaviour {
 			{
 				lastSchedule = currentSchedule;
 				
-				// Only schedules after chineseResort in the enum show the icon, name and grade.
-				if (currentSchedule > eSchedule.chineseResort)
+				// Every schedule after tiNone in the enum shows the icon, name and grade.
+				if (currentSchedule > eSchedule.tiNone)
 				{
 					spriteScheduleIcon.enabled = true;
 					spriteScheduleGradeIcon.enabled = true;
@@ -185,7 +185,7 @@ public class PanelTopControl : MonoBehaviour {
 			if (lastActorStatus != actorStatus)
 			{
 				lastActorStatus = actorStatus;
-				if (actorStatus == eActorStatus.none)
+				if (actorStatus == eActorStatus.Normal)
 				{
 					spriteStatus.enabled = false;
 				}

@@ -8,7 +8,7 @@ public class PrologueScene : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// SystemLayer Init
-		PPUtil.AddPanelSystemLayer(this.gameObject, out SLMgr);
+		PPUtil.AddPanelSystemLayer(this.gameObject, ref SLMgr);
 		PPUtil.AddPanelLetterBoxLayer(this.gameObject);
 	
 		// Global Event Mgr

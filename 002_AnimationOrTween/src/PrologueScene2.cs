@@ -14,7 +14,7 @@ public class PrologueScene2 : MonoBehaviour {
         BundleLoader.Instance.ReleaseAllHandles();
 
         // SystemLayer Init
-        PPUtil.AddPanelSystemLayer(this.gameObject, out SLMgr);
+        PPUtil.AddPanelSystemLayer(this.gameObject, ref SLMgr);
         PPUtil.AddPanelLetterBoxLayer(this.gameObject);
 
         // Global Event Mgr

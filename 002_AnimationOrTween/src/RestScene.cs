@@ -600,7 +600,7 @@ public class RestScene : MonoBehaviour
 		
 		_bundleHandleAni = BundleLoader.Instance.Download( assetBundleName );
 
-		while( _bundleHandleAni.state ==  AssetBundleState.LOADING )
+		while( _bundleHandleAni.state ==  BundleDownloadState.InProgress )
 		{
 			yield return new WaitForEndOfFrame();
 		}

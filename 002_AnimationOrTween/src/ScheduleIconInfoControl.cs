@@ -68,9 +68,9 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 		owner.GetComponent<ScheduleSelectPageScene>()._canAddScheduleItems = false;
 
 		/// 탬플릿에서 읽어올 스케쥴 정보...
-		string localName;
+		string localName = null;
 		string localExtName = null;
-		string schduleCommnet;
+		string schduleCommnet = null;
 		int iconIndex = 0;
 		int iconGrade = 0;
 		int gold = 0;
@@ -78,12 +78,12 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 		#endregion
 
 		PPSchedule.GetScheduleInfo(game.actor, (eSchedule) index,
-		                          out localName,
-		                          out schduleCommnet,
-		                          out iconIndex,
-		                          out iconGrade,
-		                          out gold,
-		                          out needAge,
+		                          ref localName,
+		                          ref schduleCommnet,
+		                          ref iconIndex,
+		                          ref iconGrade,
+		                          ref gold,
+		                          ref needAge,
 		                          true);
 		
 		// 현재 플레이어 나이..
@@ -182,9 +182,9 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 				string stat2 = null;
 				string statTemp = null;
 				
-				// Each row holds five stat slots; eStat_None marks an empty one.
+				// Each row holds five stat slots; Defines.aNone marks an empty one.
 				for(int j = 0 ; j < 5 ; j ++){
-					if(mainStatItem.statType[j] != (int)eStat.eStat_None){
+					if(mainStatItem.statType[j] != Defines.aNone){
 						// Positive values get an explicit plus; negative values carry their own
 						// minus, so 2.5 shows "+2.5" and -1 shows "-1.0".
 						if(mainStatItem.statValue[j] > 0){
@@ -197,9 +197,9 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 						
 						// Gained gold and lost stats go to the second line, the costs of the
 						// schedule.
-						if(((eStat)mainStatItem.statType[j] == eStat.eStat_Gold
+						if(((eStat)mainStatItem.statType[j] == eStat.aGoldIncome
 						    && mainStatItem.statValue[j] > 0.0f)
-						   || ((eStat)mainStatItem.statType[j] != eStat.eStat_Gold
+						   || ((eStat)mainStatItem.statType[j] != eStat.aGoldIncome
 						       && mainStatItem.statValue[j] < 0.0f)){
 							if(stat2 == null){
 								stat2 = statTemp;
@@ -208,7 +208,7 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 								stat2 = PPUtil.NS("{0} {1}", stat2, statTemp);
 							}
 							
-						}else if(((eStat)mainStatItem.statType[j] == eStat.eStat_Gold
+						}else if(((eStat)mainStatItem.statType[j] == eStat.aGoldIncome
 						          && mainStatItem.statValue[j] < 0.0f)
 						         || (mainStatItem.statValue[j] > 0.0f)){
 							if(stat1 == null){

@@ -41,7 +41,7 @@ public class StatGuageList : MonoBehaviour
 			int borderExtend = 0;
 			
 			isEnterpriseStat = PPEnding.GetGoalStatValuesWithStatIndex(mgd.actor.actorEndingIndex, (eStat)cai.abilityIndex, 
-				out asgType, out borderBase, out borderExtend);
+				ref asgType, ref borderBase, ref borderExtend);
 			
 			// Gauges sit 100 apart from x = -260. With more than six stats, all but the first
 			// spread over 260 units by integer division: 8 stats give 260/7 = 37, so x = -260 +
@@ -98,7 +98,7 @@ public class StatGuageList : MonoBehaviour
 			int borderExtend = 0;
 			
 			isEnterpriseStat = PPEnding.GetGoalStatValuesWithStatIndex(mgd.actor.actorEndingIndex, (eStat)cai.abilityIndex, 
-				out asgType, out borderBase, out borderExtend);
+				ref asgType, ref borderBase, ref borderExtend);
 			
 			
 			int newValue = mgd.actor.GetAbility((eStat)cai.abilityIndex);

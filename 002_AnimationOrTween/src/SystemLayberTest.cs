@@ -7,7 +7,7 @@ public class SystemLayberTest : MonoBehaviour {
     
 	// Use this for initialization
 	void Start () {
-		PPUtil.AddPanelSystemLayer(gameObject, out SLMgr);
+		PPUtil.AddPanelSystemLayer(gameObject, ref SLMgr);
         
         ArrayList tempAL = new ArrayList();
         // Sets the first 19 abilities to 50 as the report baseline.

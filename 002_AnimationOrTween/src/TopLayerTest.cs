@@ -6,7 +6,7 @@ public class TopLayerTest : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		PPUtil.AddPanelSystemLayer(gameObject, out SLMgr);
+		PPUtil.AddPanelSystemLayer(gameObject, ref SLMgr);
 		// PTC is toggled in onlyCloseCallback to exercise the day display.
 		PTC = PPUtil.AddPanelTopLayer(gameObject).GetComponent<PanelTopControl>();
         

@@ -285,7 +285,7 @@ public class Touch_Control : MonoBehaviour {
 		int outx = 0;
 		int outy = 0;
 		
-		defaultSceneScript.DoubleTapMove(touchBeginPosition.x, out outx, out outy);
+		defaultSceneScript.DoubleTapMove(touchBeginPosition.x, ref outx, ref outy);
 		
 		// Turns the returned screen x into layout units and takes away this object's own offset,
 		// so the marker lands where the actor moves to; y is used as returned.

@@ -98,7 +98,7 @@ public class KitchenScene : MonoBehaviour
         _bundleHandleBG = BundleLoader.Instance.Download(path);
         // Polled once per frame until the download leaves the Loading state; the asset is then
         // used without checking for a failed load.
-        while (_bundleHandleBG.state == eBundleDownloadState.Loading)
+        while (_bundleHandleBG.state == BundleDownloadState.InProgress)
         {            
             yield return new WaitForEndOfFrame();
         }
@@ -197,8 +197,8 @@ public class KitchenScene : MonoBehaviour
         // Waits on the backdrop bundle as well as the dish bundle, because the dish sequence must
         // not start before LoadBG has created the backdrop; both handles are polled once per
         // frame.
-        while (_bundleHandleAni.state == eBundleDownloadState.Loading || 
-               _bundleHandleBG.state == eBundleDownloadState.Loading)
+        while (_bundleHandleAni.state == BundleDownloadState.InProgress || 
+               _bundleHandleBG.state == BundleDownloadState.InProgress)
         {            
             yield return new WaitForEndOfFrame();
         }

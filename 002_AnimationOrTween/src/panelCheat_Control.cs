@@ -103,7 +103,7 @@ public class panelCheat_Control : MonoBehaviour {
 		int[] dayOfMonth = new int[] { 31,28,31,  30,31,30, 31,31,30,  31,30,31};
 		
 		int year = 0,month= 0,day = 0;
-		PPUtil.GetCurrentDate(out year, out month, out day);
+		PPUtil.GetCurrentDate(ref year, ref month, ref day);
 		
 		
 		// The date gives month as 1..12, so two decrements yield the zero-based index of the month
@@ -136,7 +136,7 @@ public class panelCheat_Control : MonoBehaviour {
 		int[] dayOfMonth = new int[] { 31,28,31,  30,31,30, 31,31,30,  31,30,31};
 		
 		int year = 0,month= 0,day = 0;
-		PPUtil.GetCurrentDate(out year, out month, out day);
+		PPUtil.GetCurrentDate(ref year, ref month, ref day);
 		
 		// Adds the length of the current month, e.g. 31 days in January.
 		_actor.gameDay += dayOfMonth[month - 1];

@@ -283,7 +283,7 @@ public class saoActor_Control : MonoBehaviour
 	}
 	private IEnumerator DoSimpleIdle2(string actionFileName) {
 		// Waits only while the handle is Loading; any other state continues on.
-		while (_bundleHandle.state == BundleDownloadState.Loading) {
+		while (_bundleHandle.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 		ClearAnimation();
@@ -311,7 +311,7 @@ public class saoActor_Control : MonoBehaviour
 		StartCoroutine("DoSimpleHappy_a2" , fileName);
 	}
 	private IEnumerator DoSimpleHappy_a2(string actionFileName) {
-		while (_bundleHandle.state == BundleDownloadState.Loading) {
+		while (_bundleHandle.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 		_bundleHandle.isUsed = true;
@@ -343,7 +343,7 @@ public class saoActor_Control : MonoBehaviour
 		StartCoroutine("DoSimpleHappy_b2" , fileName);
 	}
 	private IEnumerator DoSimpleHappy_b2(string actionFileName) {
-		while (_bundleHandle.state == BundleDownloadState.Loading) {
+		while (_bundleHandle.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 		_bundleHandle.isUsed = true;
@@ -367,7 +367,7 @@ public class saoActor_Control : MonoBehaviour
 		StartCoroutine("DoSimpleWalk2" , fileName);
 	}
 	private IEnumerator DoSimpleWalk2(string actionFileName) {
-		while (_bundleHandle.state == BundleDownloadState.Loading) {
+		while (_bundleHandle.state == BundleDownloadState.InProgress) {
 			yield return new WaitForEndOfFrame();
 		}
 		_bundleHandle.isUsed = true;
