@@ -13,29 +13,51 @@ namespace GameStart
 	{
 		public const string BootScene = "IntroCIScene";
 
-		static readonly Dictionary<string, string[]> rootScripts = new Dictionary<string, string[]>();
 		static readonly Dictionary<string, string> rootObjects = new Dictionary<string, string>();
 		static bool filled;
 
-		static void Scene(string scene, string objectName, params string[] scripts)
+		// What one scene held beyond its root scripts: wiring data, and values it set on its objects.
+		public sealed class SceneEntry
 		{
+			internal readonly List<(Type type, string field, object rule)> rules = new List<(Type, string, object)>();
+			internal Action<GameObject> setup = root => { };
+
+			public SceneEntry Rule(Type type, string field, object rule)
+			{
+				rules.Add((type, field, rule));
+				return this;
+			}
+
+			public SceneEntry Setup(Action<GameObject> action)
+			{
+				setup += action;
+				return this;
+			}
+		}
+
+		static SceneEntry Scene(string scene, string objectName, params string[] scripts)
+		{
+			SceneEntry entry = new SceneEntry();
 			Type[] types = scripts.Select(s => Type.GetType(s + ", Game")).ToArray();
-			if (types.Any(t => t == null)) return;
-			rootScripts[scene] = scripts;
+			if (types.Any(t => t == null)) return entry;
 			rootObjects[scene] = objectName;
+			foreach (Type t in types) EngineLoop.AddRootScript(t);
 			EngineLoop.RegisterScene(scene, () =>
 			{
+				foreach (var rule in entry.rules) EngineLoop.SetFieldRule(rule.type, rule.field, rule.rule);
 				GameObject camera = EngineLoop.CreateSceneObject("Camera");
 				camera.AddComponent<Camera>();
 				EngineLoop.CreateSceneObject("Anchor", camera.transform);
 				GameObject root = EngineLoop.CreateSceneObject(objectName);
 				foreach (Type t in types) root.AddComponent(t);
+				entry.setup(root);
 			});
+			return entry;
 		}
 
-		static void Scene(string scene, string script)
+		static SceneEntry Scene(string scene, string script)
 		{
-			Scene(scene, script, script);
+			return Scene(scene, script, script);
 		}
 
 		public static void Fill()
@@ -49,17 +71,41 @@ namespace GameStart
 			Resources.RegisterKind("Work/FarmScene/BG/", typeof(exSpriteAnimClip));
 			// What the prefabs wired: the touch blocker of the message layer is its own collider.
 			EngineLoop.SetFieldRule(typeof(SystemLayerMgr), "touchCollider", EngineLoop.Own);
+			EngineLoop.SetFieldRule(typeof(GUIPickerView), "pickerParams", 1);
+			// Fields that point at the scene's root object, whose script takes their messages.
+			foreach (var (type, field) in new[] { (typeof(saoActor_Control), "goRoot"), (typeof(Pet_Control), "goRoot"),
+				(typeof(Touch_Control), "goOwner"), (typeof(UIGalleryEvent), "target"), (typeof(UIMarketEvent), "target"),
+				(typeof(buttonMenu_Control), "goTarget"), (typeof(SpeedControl), "Target"), (typeof(SpeedButton), "Target") })
+				EngineLoop.SetFieldRule(type, field, EngineLoop.Root);
 			Scene("IntroCIScene", "IntroCIScene");
 			Scene("IntroScene", "IntroSceneControl");
-			Scene("MainMenu", "IntroMenu");
+			Scene("MainMenu", "IntroMenu").Setup(root =>
+			{
+				// The Continue button's message (IntroMenu greys it and turns it off without a save).
+				UIButtonMessage message = root.GetComponent<IntroMenu>().ContinueBtn.GetComponent<UIButtonMessage>();
+				message.target = root;
+				message.functionName = "continueCallback";
+			});
 			Scene("PrologueScene", "PrologueScene");
 			Scene("PrologueScene2", "PrologueScene2");
-			Scene("NewCharacterNameScene", "NewCharacterNameScene");
+			Scene("NewCharacterNameScene", "NewCharacterNameScene").Setup(root =>
+			{
+				// The name prompt blinks while it shows; the scene turns the blink on and off.
+				TweenColor blink = root.GetComponent<NewCharacterNameScene>().InputName.label.gameObject.AddComponent<TweenColor>();
+				blink.from = Color.white;
+				blink.to = new Color(1f, 1f, 1f, 0.3f);
+				blink.style = UITweener.Style.PingPong;
+				blink.enabled = false;
+			});
 			Scene("NewCharacterBirthDayScene", "NewCharacterBirthDayScene");
 			Scene("NewCharacterJobScene", "NewCharacterJobScene");
-			Scene("NewCharacterAgeScene", "NewCharacterAgeScene");
-			Scene("NewCharacterTalentScene", "NewCharacterTalentScene");
-			Scene("NewCharacterTypeScene", "NewCharacterTypeScene");
+			Scene("NewCharacterAgeScene", "NewCharacterAgeScene")
+				.Rule(typeof(NewCharacterAgeScene), "AgeSprite", 5)
+				.Rule(typeof(NewCharacterAgeScene), "guageOn", 5);
+			Scene("NewCharacterTalentScene", "NewCharacterTalentScene")
+				.Rule(typeof(NewCharacterTalentScene), "Checkbox", 5);
+			Scene("NewCharacterTypeScene", "NewCharacterTypeScene")
+				.Rule(typeof(NewCharacterTypeScene), "TypeBtn", 3);
 			Scene("NewCharacterFinalScene", "NewCharacterFinalScene");
 			Scene("DefaultScene", "UI Root (2D)", "DefaultScene");
 			Scene("StatusScene", "StatusScene");

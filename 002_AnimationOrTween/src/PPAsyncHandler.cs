@@ -129,6 +129,10 @@ public class PPAsyncHandler : PPDelegate
 		table = (Hashtable)JSON.JsonDecode(msg);
 		UserInfo = (Hashtable)table["profileInfo"];
 		
+		// Another member's state is reset before this login is recorded.
+		Int64 tmpID = (Int64)((double)UserInfo["memberId"]);
+		if(_pmangID != tmpID)
+			resetInit();
 		double anonySecond = (double)UserInfo["anonymous"];
 		_isLogined = true;
 		if(anonySecond == 0)
@@ -139,11 +143,9 @@ public class PPAsyncHandler : PPDelegate
 		Int64 timeTick = (Int64)(((double)UserInfo["recent_login_dt"])/1000);//recent_login_dt timeStamp Second
 		_currentLoginDT = UnixTimeStampToDateTime(timeTick);
 		
-		Int64 tmpID = (Int64)((double)UserInfo["memberId"]);
 		Debug.Log("@@@ RecvPMangID ="+tmpID+", _pmangID ="+_pmangID+", loginDT : "+_currentLoginDT.ToLocalTime());
 		if(_pmangID != tmpID)
 		{
-			resetInit();
 			_unlockedArchievementList.Clear();
 			_pmangID = tmpID;
 			PPPlugController.listAchievements();

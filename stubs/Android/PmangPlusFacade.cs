@@ -18,6 +18,9 @@ public sealed class PmangPlusFacade : AndroidJavaStandIn
 	// The member's achievements, as the service keeps them: empty at first, for the whole run.
 	public static readonly List<int> Achievements = new List<int>();
 
+	// The portal's pages the game opened (home, leaderboard, achievements), in order.
+	public static readonly List<string> Opened = new List<string>();
+
 	// The login time the service reports; null: the clock's now. A test may set it.
 	public static DateTime? LoginTimeUtc;
 
@@ -78,12 +81,17 @@ public sealed class PmangPlusFacade : AndroidJavaStandIn
 				StoreBilling.Finished.Add((string)args[0]);
 				Debug.Log("PPFacade.finishPurchase " + args[0]);
 				break;
+			case "openHome":
+			case "openLeaderboard":
+			case "openAchievement":
+				Opened.Add(methodName);
+				Debug.Log("PPFacade." + methodName + ": the portal's page opens");
+				break;
 			case "initializePurchase":
 				Debug.Log("PPFacade.initializePurchase with " + string.Join(", ", (string[])args[0]));
 				break;
 			default:
-				// displaySDKVersion, setArea, openHome, openLeaderboard, openAchievement,
-				// setPurchaseProperties, postToFacebook, postToTwitter...: nothing to answer here.
+				// displaySDKVersion, setArea, setPurchaseProperties, postToFacebook, postToTwitter...: nothing to answer here.
 				Debug.Log("PPFacade." + methodName + ": logged only");
 				break;
 		}

@@ -24,8 +24,8 @@ public class GUIPickerView : MonoBehaviour
 		internal string[] builtColumn;
 	}
 
-	// One entry per wheel, as the scene set them (empty until then).
-	public PickerParam[] pickerParams = new PickerParam[0];
+	// One entry per wheel, as the scene set them.
+	public PickerParam[] pickerParams;
 
 	void Start()
 	{

@@ -20,7 +20,20 @@ namespace UnityEngine
 		// Wiring data that only the scene knew: "Type.field" -> array length, Own or Empty.
 		static readonly Dictionary<string, object> fieldRules = new Dictionary<string, object>();
 		public static readonly object Own = "own object";
+		public static readonly object Root = "the scene's root object";
 		public static readonly object Empty = "left empty";
+		// Scripts that sit on a scene's root only: no placeholder stands for an object holding one.
+		static readonly HashSet<Type> rootScripts = new HashSet<Type>();
+
+		public static void AddRootScript(Type type)
+		{
+			rootScripts.Add(type);
+		}
+
+		internal static bool IsRootScript(Type type)
+		{
+			return rootScripts.Contains(type);
+		}
 
 		static readonly List<GameObject> roots = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
@@ -182,17 +195,20 @@ namespace UnityEngine
 					continue;
 				}
 				if (value != null || rule == Empty || go.wiringDepth > 6) continue;
-				if (ft.IsArray && IsSceneType(ft.GetElementType()))
+				if (ft.IsArray && (IsSceneType(ft.GetElementType()) || ft.GetElementType().IsDefined(typeof(SerializableAttribute), false)))
 				{
+					// The scene's array: its children, or the entries of a serializable class it held.
+					Type et = ft.GetElementType();
 					int n = rule is int len ? len : 0;
-					Array arr = Array.CreateInstance(ft.GetElementType(), n);
-					for (int i = 0; i < n; i++) arr.SetValue(ChildFor(go, f.Name + i, ft.GetElementType()), i);
+					Array arr = Array.CreateInstance(et, n);
+					for (int i = 0; i < n; i++) arr.SetValue(IsSceneType(et) ? ChildFor(go, f.Name + i, et) : Activator.CreateInstance(et), i);
 					f.SetValue(c, arr);
 				}
 				else if (IsSceneType(ft) && !ft.IsAbstract)
 				{
 					object target = null;
-					if (rule == Own) target = ft == typeof(GameObject) ? (object)go : go.GetComponent(ft);
+					GameObject holder = rule == Own ? go : rule == Root ? go.transform.root.gameObject : null;
+					if (holder != null) target = ft == typeof(GameObject) ? (object)holder : holder.GetComponent(ft);
 					else if (ft.Assembly != typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(ft)) target = FindUp(go, ft);
 					f.SetValue(c, target ?? ChildFor(go, f.Name, ft));
 				}

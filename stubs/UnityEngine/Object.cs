@@ -156,7 +156,7 @@ namespace UnityEngine
 		{
 			Component c = FindComponent(type);
 			// A placeholder stands for a scene or prefab object, which held what the scripts ask of it.
-			if (c == null && placeholder && !destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+			if (c == null && placeholder && !destroyed && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !EngineLoop.IsRootScript(type))
 				c = AddComponent(type);
 			return c;
 		}
