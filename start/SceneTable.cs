@@ -9,11 +9,12 @@ using UnityEngine;
 
 namespace GameStart
 {
-	public static class SceneTable
+	public static partial class SceneTable
 	{
 		public const string BootScene = "IntroCIScene";
 
 		static readonly Dictionary<string, string> rootObjects = new Dictionary<string, string>();
+		static readonly Dictionary<string, SceneEntry> entries = new Dictionary<string, SceneEntry>();
 		static bool filled;
 
 		// What one scene held beyond its root scripts: wiring data, and values it set on its objects.
@@ -38,6 +39,7 @@ namespace GameStart
 		static SceneEntry Scene(string scene, string objectName, params string[] scripts)
 		{
 			SceneEntry entry = new SceneEntry();
+			entries[scene] = entry;
 			Type[] types = scripts.Select(s => Type.GetType(s + ", Game")).ToArray();
 			if (types.Any(t => t == null)) return entry;
 			rootObjects[scene] = objectName;
@@ -59,6 +61,20 @@ namespace GameStart
 		{
 			return Scene(scene, script, script);
 		}
+
+		// The entry of a scene already in the table, for the data of each part of the game.
+		static SceneEntry Entry(string scene)
+		{
+			return entries[scene];
+		}
+
+		// Each part's scene data, in a file of its own (SceneTable.<Part>.cs).
+		static partial void HomeData();
+		static partial void ScheduleData();
+		static partial void BattleData();
+		static partial void MarketData();
+		static partial void EndingData();
+		static partial void SampleData();
 
 		public static void Fill()
 		{
@@ -127,6 +143,12 @@ namespace GameStart
 			foreach (string sample in new[] { "PickerSelectionSample", "PickerSelectionSampleJS", "MoveSample", "RotateSample",
 				"CallbackMoveSample", "SampleInfo", "ninja", "Player", "ButtonTest", "SystemLayberTest", "TopLayerTest", "BottomLayerTest" })
 				Scene(sample, sample);
+			HomeData();
+			ScheduleData();
+			BattleData();
+			MarketData();
+			EndingData();
+			SampleData();
 		}
 
 		// The objects the current scene's root scripts sit on.
