@@ -47,10 +47,11 @@ namespace GameStart
 			EngineLoop.RegisterScene(scene, () =>
 			{
 				foreach (var rule in entry.rules) EngineLoop.SetFieldRule(rule.type, rule.field, rule.rule);
-				GameObject camera = EngineLoop.CreateSceneObject("Camera");
+				// NGUI's hierarchy: the root object, its Camera, and the Camera's Anchor that panels go under.
+				GameObject root = EngineLoop.CreateSceneObject(objectName);
+				GameObject camera = EngineLoop.CreateSceneObject("Camera", root.transform);
 				camera.AddComponent<Camera>();
 				EngineLoop.CreateSceneObject("Anchor", camera.transform);
-				GameObject root = EngineLoop.CreateSceneObject(objectName);
 				foreach (Type t in types) root.AddComponent(t);
 				entry.setup(root);
 			});
@@ -66,6 +67,14 @@ namespace GameStart
 		static SceneEntry Entry(string scene)
 		{
 			return entries[scene];
+		}
+
+		// A button of a prefab or scene: its tap sends the method to the holder, as NGUI's UIButtonMessage.
+		static void Button(GameObject holder, string name, string method)
+		{
+			UIButtonMessage button = EngineLoop.CreateSceneObject(name, holder.transform).AddComponent<UIButtonMessage>();
+			button.target = holder;
+			button.functionName = method;
 		}
 
 		// Each part's scene data, in a file of its own (SceneTable.<Part>.cs).

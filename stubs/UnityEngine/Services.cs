@@ -132,9 +132,17 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		static readonly List<KeyValuePair<string, Type>> kinds = new List<KeyValuePair<string, Type>>();
 
+		static readonly Dictionary<string, Action<GameObject>> prefabs = new Dictionary<string, Action<GameObject>>();
+
 		public static void RegisterKind(string pathPart, Type type)
 		{
 			kinds.Add(new KeyValuePair<string, Type>(pathPart, type));
+		}
+
+		// What a prefab of the game held that no code asks for by GetComponent, and the values it set.
+		public static void RegisterPrefab(string path, Action<GameObject> build)
+		{
+			prefabs[path] = build;
 		}
 
 		public static Object Load(string path)
@@ -151,7 +159,13 @@ namespace UnityEngine
 			string file = FindFile(path);
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			if (file != null) found = new TextAsset(File.ReadAllText(file)) { name = name };
-			else if (type == typeof(GameObject)) found = EngineLoop.CreateAsset(name);
+			else if (type == typeof(GameObject))
+			{
+				GameObject prefab = EngineLoop.CreateAsset(name);
+				Action<GameObject> build;
+				if (prefabs.TryGetValue(path, out build)) build(prefab);
+				found = prefab;
+			}
 			else if (typeof(Component).IsAssignableFrom(type)) found = EngineLoop.CreateAsset(name).GetComponent(type);
 			else
 			{

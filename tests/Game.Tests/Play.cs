@@ -19,6 +19,12 @@ namespace GameTests
 			PPUtil.CheckDocumentsDirectory();
 			EngineLoop.quitRequested = false;
 			EngineLoop.Errors.Clear();
+			UnityEngine.Random.seed = 0;
+			// A fresh install: the portal handler the game made starts anew, for a member with no achievements.
+			GameObject portal = GameObject.Find("PmangPlus");
+			if (portal != null) UnityEngine.Object.DestroyImmediate(portal);
+			PmangPlusFacade.Achievements.Clear();
+			AndroidDevice.RegisterAll();
 			Load(scene);
 		}
 
