@@ -9,12 +9,12 @@ using System.Globalization;
 /// </summary>
 public class PPDataTableLoad
 {
-	// 상점 아이템 정보: CGameItem, list position == itemIndex
+	// 상점 아이템 정보: CGameItem; the game reads gameItemArray[itemIndex], so the rows go in index order
 	public void LoadGameItemArray(ref ArrayList gameItemArray)
 	{
 		gameItemArray = PrepareArray(gameItemArray);
 		
-		foreach(string[] cells in ReadTable("Data/GameItem", 14))
+		foreach(string[] cells in ReadTable("Data/GameItem"))
 		{
 			CGameItem gameItem = new CGameItem(
 				ToInt(cells[0]),		// index
@@ -31,12 +31,6 @@ public class PPDataTableLoad
 				ToInt(cells[11]),		// iconIndex
 				ToInt(cells[12]),		// itemType
 				ToInt(cells[13]));		// itemSubType
-			
-			// The game reads gameItemArray[itemIndex], so each row must sit at its own index.
-			if(gameItem.itemIndex != gameItemArray.Count)
-			{
-				Debug.LogError(string.Format("Data/GameItem: item {0} is at position {1}", gameItem.itemIndex, gameItemArray.Count));
-			}
 			gameItemArray.Add(gameItem);
 		}
 	}
@@ -46,7 +40,7 @@ public class PPDataTableLoad
 	{
 		endingGoalArray = PrepareArray(endingGoalArray);
 		
-		foreach(string[] cells in ReadTable("Data/EndingGoal", 10))
+		foreach(string[] cells in ReadTable("Data/EndingGoal"))
 		{
 			CEndingGoalItem goalItem = new CEndingGoalItem(
 				ToInt(cells[0]),		// goalIndex
@@ -59,11 +53,6 @@ public class PPDataTableLoad
 				cells[7],				// goalNeedGrade2
 				cells[8],				// goalNeedMemo2
 				ToBool(cells[9]));		// isOpened
-			
-			if(goalItem.goalIndex != endingGoalArray.Count)
-			{
-				Debug.LogError(string.Format("Data/EndingGoal: goal {0} is at position {1}", goalItem.goalIndex, endingGoalArray.Count));
-			}
 			endingGoalArray.Add(goalItem);
 		}
 	}
@@ -73,7 +62,7 @@ public class PPDataTableLoad
 	{
 		scheduleStatArray = PrepareArray(scheduleStatArray);
 		
-		foreach(string[] cells in ReadTable("Data/ScheduleStat", 12))
+		foreach(string[] cells in ReadTable("Data/ScheduleStat"))
 		{
 			scheduleStatArray.Add(new CScheduleStatItem(
 				ToInt(cells[0]),		// scheduleType
@@ -91,7 +80,7 @@ public class PPDataTableLoad
 	{
 		npcArray = PrepareArray(npcArray);
 		
-		foreach(string[] cells in ReadTable("Data/NPC", 15))
+		foreach(string[] cells in ReadTable("Data/NPC"))
 		{
 			npcArray.Add(new CNPC(
 				cells[0],				// name
@@ -114,51 +103,23 @@ public class PPDataTableLoad
 	
 	private static ArrayList PrepareArray(ArrayList array)
 	{
-		if(array == null)
-		{
-			return new ArrayList();
-		}
 		array.Clear();
 		return array;
 	}
 	
-	/// <summary>
-	/// Returns the rows of the table as arrays of cells. A row with fewer cells than the record
-	/// needs is reported and left out.
-	/// </summary>
-	private static ArrayList ReadTable(string path, int columnCount)
+	// The rows of the table, each an array of its cells.
+	private static ArrayList ReadTable(string path)
 	{
 		ArrayList rows = new ArrayList();
-		
 		TextAsset asset = Resources.Load(path) as TextAsset;
-		if(asset == null)
+		foreach(string line in asset.text.Split('\n'))
 		{
-			Debug.LogError("PPDataTableLoad: no data table " + path);
-			return rows;
-		}
-		
-		string[] lines = asset.text.Split('\n');
-		for(int i = 0; i < lines.Length; i++)
-		{
-			string line = lines[i].TrimEnd('\r');
 			if(line.Trim().Length == 0 || line.StartsWith("#"))
 			{
 				continue;
 			}
-			
-			string[] cells = line.Split('\t');
-			if(cells.Length < columnCount)
-			{
-				Debug.LogError(string.Format("PPDataTableLoad: {0} line {1} has {2} columns, {3} needed", path, i + 1, cells.Length, columnCount));
-				continue;
-			}
-			for(int c = 0; c < cells.Length; c++)
-			{
-				cells[c] = cells[c].Trim();
-			}
-			rows.Add(cells);
+			rows.Add(line.TrimEnd('\r').Split('\t'));
 		}
-		
 		return rows;
 	}
 	
