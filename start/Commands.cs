@@ -9,6 +9,7 @@
 //   wait SECONDS       runs the player loop for that much game time
 //   show               the scene's name, the text of every active label, the objects a click reaches
 //   quit               ends the program (so does the end of the input)
+// NAME#N is the Nth (from 1) of the active objects named NAME, e.g. one of a list's cards.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,7 +41,7 @@ namespace GameStart
 				case "drag":
 				case "press":
 					string[] target = rest.Split(new[] { ' ' }, 2);
-					GameObject go = EngineLoop.SceneObjects().LastOrDefault(g => g.name == target[0] && g.activeInHierarchy);
+					GameObject go = Named(target[0], g => g.activeInHierarchy);
 					if (go == null) output.WriteLine("no active object '" + target[0] + "'");
 					else Touch(parts[0], go, target.Length > 1 ? target[1] : string.Empty);
 					break;
@@ -81,11 +82,19 @@ namespace GameStart
 
 		public static bool Click(string name)
 		{
-			GameObject target = EngineLoop.SceneObjects().LastOrDefault(g => g.name == name && Clickable(g));
+			GameObject target = Named(name, Clickable);
 			if (target == null) return false;
 			target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			EngineLoop.Step();
 			return true;
+		}
+
+		// The active object NAME (the last one) or NAME#N (the Nth one) that passes the test.
+		static GameObject Named(string name, Func<GameObject, bool> test)
+		{
+			int hash = name.LastIndexOf('#'), n;
+			if (hash < 0 || !int.TryParse(name.Substring(hash + 1), out n)) return EngineLoop.SceneObjects().LastOrDefault(g => g.name == name && test(g));
+			return EngineLoop.SceneObjects().Where(g => g.name == name.Substring(0, hash) && test(g)).ElementAtOrDefault(n - 1);
 		}
 
 		// The device's input on one object: the keyboard, a picker's wheel, or a finger.
