@@ -21,6 +21,9 @@ public partial class DefaultScene : MonoBehaviour
 
     void ProcRivalBattleResult(int flag, int battleType)
     {
+        // The fight's reputation is paid below; RivalTalkCompleteCallback adds none (lastMeetRivalIndex
+        // was reset to 0, martial, by the scene load).
+        lastMeetRivalIndex = -1;
         // flag 1 is a win and earns 20; any other flag takes the loss path and earns 10.
         if (flag == 1)
         {

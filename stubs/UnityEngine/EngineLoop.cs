@@ -684,7 +684,8 @@ namespace UnityEngine
 			List<Behaviour> live = LiveBehaviours();
 			foreach (Behaviour b in live)
 			{
-				if (b.started || !Live(b)) continue;
+				// One destroyed before its first frame (e.g. in Awake) goes without a Start.
+				if (b.started || !Live(b) || destroyQueue.Contains(b) || destroyQueue.Contains(b.owner)) continue;
 				b.started = true;
 				Call(b, "Start", null, false);
 			}
