@@ -8,6 +8,14 @@ namespace GameStart
 	{
 		static partial void BattleData()
 		{
+			// The round banner's prefab slid in by its own tween, which calls Move1; Move1-3 reuse
+			// that tween and its receiver, and Move3 closes the banner.
+			Resources.RegisterPrefab("System/BattleStartMessage", prefab =>
+			{
+				TweenPosition slide = prefab.AddComponent<TweenPosition>();
+				slide.eventReceiver = prefab;
+				slide.callWhenFinished = "Move1";
+			});
 			// The duel's seven card slots a side and nine bingo cells (the code's indexes).
 			Entry("BattleScene")
 				.Rule(typeof(BattleControlScene), "actorCards", 7)
@@ -16,11 +24,6 @@ namespace GameStart
 				.Rule(typeof(BattleControlScene), "bingoBallAuras", 9)
 				.Setup(root =>
 				{
-					// The round banner's prefab slid in by its own tween, which calls Move1; Move1-3 reuse
-					// that tween and its receiver, and Move3 closes the banner.
-					TweenPosition slide = ((GameObject)Resources.Load("System/BattleStartMessage")).GetComponent<TweenPosition>();
-					slide.eventReceiver = slide.gameObject;
-					slide.callWhenFinished = "Move1";
 					// The arena's waiting rooms hold their labels, sprites and buttons, and hide them with them.
 					BattleScene arena = root.GetComponent<BattleScene>();
 					foreach (FieldInfo f in typeof(BattleScene).GetFields())
