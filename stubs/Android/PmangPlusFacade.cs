@@ -1,7 +1,8 @@
 // Stand-in for the portal SDK's Java side, com.pmangplus.unity3d.PPFacade (a sign-in service with
 // achievements, leaderboards and in-app purchases; not rebuilt, and not reachable here).
-// It answers as the service would for one logged-in member with no purchases: each answer is sent
-// by name (did.../failedTo...) to the object named at initializePmangPlus ("PmangPlus", which holds
+// It answers as the service would for one logged-in member with no purchases, and keeps the
+// member's achievements and leaderboard scores for the run: each answer is sent by name
+// (did.../failedTo...) to the object named at initializePmangPlus ("PmangPlus", which holds
 // PPAsyncHandler) in a later frame, with the JSON text PPAsyncHandler reads. Purchases answer
 // cancelled unless a test set the next one paid (StoreBilling.AnswerNextPurchasePaid).
 using System;
@@ -20,6 +21,9 @@ public sealed class PmangPlusFacade : AndroidJavaStandIn
 
 	// The portal's pages the game opened (home, leaderboard, achievements), in order.
 	public static readonly List<string> Opened = new List<string>();
+
+	// The member's score on each leaderboard, the last one sent, as the service keeps it.
+	public static readonly Dictionary<int, long> Scores = new Dictionary<int, long>();
 
 	// The login time the service reports; null: the clock's now. A test may set it.
 	public static DateTime? LoginTimeUtc;
@@ -57,6 +61,7 @@ public sealed class PmangPlusFacade : AndroidJavaStandIn
 			case "updateMyScore":
 				long score = Convert.ToInt64(args[0]);
 				int leaderboard = Convert.ToInt32(args[1]);
+				Scores[leaderboard] = score;
 				Debug.Log("PPFacade.updateMyScore " + score + " on leaderboard " + leaderboard);
 				Answer("didUpdateMyScore", Json(new { leaderboardId = leaderboard, score = score }));
 				break;

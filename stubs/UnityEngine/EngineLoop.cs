@@ -2,7 +2,8 @@
 // Awake/OnEnable on AddComponent, Start before the first Update, Update/LateUpdate each frame,
 // coroutines, Invoke, SendMessage by method name, Destroy at the end of the frame, and the scenes:
 // Application.LoadLevel builds the scene that the start program put in the table. Objects the
-// unwritten scenes and prefabs would hold are blank placeholders, wired as DESIGN.md says.
+// unwritten scenes and prefabs would hold are blank placeholders, wired as DESIGN.md says; a prefab
+// whose components the scene table names holds those alone (CreatePrefab).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -114,6 +115,16 @@ namespace UnityEngine
 		public static GameObject CreateAsset(string name)
 		{
 			return new GameObject(name, true, true);
+		}
+
+		// A prefab of the scene table holding these components, wired as a placeholder's; it holds
+		// no others (GetComponent of a missing one gives null, as the callers test), nor its copies.
+		public static GameObject CreatePrefab(string name, params Type[] components)
+		{
+			GameObject go = CreateAsset(name);
+			foreach (Type t in components) go.AddComponent(t);
+			go.placeholder = false;
+			return go;
 		}
 
 		internal static Type FindType(string className)
@@ -418,7 +429,8 @@ namespace UnityEngine
 				if (value == null) arg = pt.IsValueType ? Activator.CreateInstance(pt) : null;
 				else if (!pt.IsInstanceOfType(value))
 				{
-					try { arg = Convert.ChangeType(value, pt); }
+					// An enum parameter takes the number of a member (the market tabs send theirs so).
+					try { arg = pt.IsEnum && !(value is string) ? Enum.ToObject(pt, value) : Convert.ChangeType(value, pt); }
 					catch (Exception) { if (none == null) { Debug.LogError("Failed to call " + one.Name + ": wrong argument"); return null; } return none; }
 				}
 				args = new object[] { arg };
