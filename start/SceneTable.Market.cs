@@ -1,5 +1,6 @@
 // The market scene's data (issue 10): its tab buttons, which Market finds by name or holds, and
 // what its item icon prefabs hold.
+using System.Linq;
 using UnityEngine;
 
 namespace GameStart
@@ -11,10 +12,18 @@ namespace GameStart
 			// The item equip window (prefab System/ItemEquipMessage) has three stat rows.
 			EngineLoop.SetFieldRule(typeof(SystemMessageRef), "labelStatName", 3);
 			EngineLoop.SetFieldRule(typeof(SystemMessageRef), "labelStatValue", 3);
+			// The tabs Market finds by name stand before it in the scene, so they know the market
+			// (UIMarketEvent.Start) before Market.Start lights one of them.
 			Entry("MarketScene")
 				.Rule(typeof(Market), "itemIcon", EngineLoop.Empty)
 				.Rule(typeof(Market), "cashItemIcon", EngineLoop.Empty)
 				.Rule(typeof(Market), "simpleItemIcon", EngineLoop.Empty)
+				.Before(() =>
+				{
+					MarketTab(EngineLoop.CreateSceneObject("Funiture Button"), PPMarketMenuIndex.Funiture);
+					MarketTab(EngineLoop.CreateSceneObject("Cloth Button"), PPMarketMenuIndex.Cloth);
+					MarketTab(EngineLoop.CreateSceneObject("Gear Button"), PPMarketMenuIndex.Gear);
+				})
 				.Setup(root =>
 				{
 					// Each icon prefab holds one icon box and the button, which tests which box it has.
@@ -22,22 +31,16 @@ namespace GameStart
 					market.itemIcon = EngineLoop.CreatePrefab("itemIcon", typeof(ItemIconBoxControl), typeof(ItemButtonControl));
 					market.cashItemIcon = EngineLoop.CreatePrefab("cashItemIcon", typeof(CashItemIconBoxControl), typeof(ItemButtonControl));
 					market.simpleItemIcon = EngineLoop.CreatePrefab("simpleItemIcon", typeof(SimpleItemIconBoxControl), typeof(ItemButtonControl));
-					// Each tab carries a UIMarketEvent with its menu and the market as target; the Cash
-					// tab is Market.CashButton. The others sit on the Anchor, started before the market,
-					// whose Start lights one of them (UIMarketEvent.Start finds the market first).
-					Transform anchor = GameObject.Find("Anchor").transform;
-					MarketTab(EngineLoop.CreateSceneObject("Funiture Button", anchor), PPMarketMenuIndex.Funiture, root);
-					MarketTab(EngineLoop.CreateSceneObject("Cloth Button", anchor), PPMarketMenuIndex.Cloth, root);
-					MarketTab(EngineLoop.CreateSceneObject("Gear Button", anchor), PPMarketMenuIndex.Gear, root);
-					MarketTab(market.CashButton, PPMarketMenuIndex.Cash, root);
+					// Every tab's target is the market; the Cash tab is Market.CashButton.
+					MarketTab(market.CashButton, PPMarketMenuIndex.Cash);
+					foreach (UIMarketEvent tab in new[] { "Funiture Button", "Cloth Button", "Gear Button" }.Select(n => GameObject.Find(n).GetComponent<UIMarketEvent>()).Append(market.CashButton.GetComponent<UIMarketEvent>()))
+						tab.target = root;
 				});
 		}
 
-		static void MarketTab(GameObject button, PPMarketMenuIndex menu, GameObject market)
+		static void MarketTab(GameObject button, PPMarketMenuIndex menu)
 		{
-			UIMarketEvent tab = button.AddComponent<UIMarketEvent>();
-			tab.eCurrent = menu;
-			tab.target = market;
+			button.AddComponent<UIMarketEvent>().eCurrent = menu;
 		}
 	}
 }

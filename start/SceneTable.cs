@@ -22,6 +22,7 @@ namespace GameStart
 		{
 			internal readonly List<(Type type, string field, object rule)> rules = new List<(Type, string, object)>();
 			internal Action<GameObject> setup = root => { };
+			internal Action before = () => { };
 
 			public SceneEntry Rule(Type type, string field, object rule)
 			{
@@ -32,6 +33,13 @@ namespace GameStart
 			public SceneEntry Setup(Action<GameObject> action)
 			{
 				setup += action;
+				return this;
+			}
+
+			// Objects of the scene that stand before its root object (their scripts start first).
+			public SceneEntry Before(Action action)
+			{
+				before += action;
 				return this;
 			}
 		}
@@ -47,6 +55,7 @@ namespace GameStart
 			EngineLoop.RegisterScene(scene, () =>
 			{
 				foreach (var rule in entry.rules) EngineLoop.SetFieldRule(rule.type, rule.field, rule.rule);
+				entry.before();
 				// NGUI's hierarchy: the root object, its Camera, and the Camera's Anchor that panels go under.
 				GameObject root = EngineLoop.CreateSceneObject(objectName);
 				GameObject camera = EngineLoop.CreateSceneObject("Camera", root.transform);

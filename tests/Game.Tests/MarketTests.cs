@@ -18,11 +18,12 @@ namespace GameTests
 			MainGameData game = MainGameData.Instance;
 			game.Create("하나", 5, 21, Enumerable.Repeat(40f, 19).ToArray(), true);
 			game.tutorialMgr.off();
+			game.actor.gameDay = 2 * 365 + 60;
+			game.actor.canEvent = false;
 			// A first visit home pays what the portal's earlier achievements left to pay.
 			Play.Do("wait 1");
 			Play.Load("DefaultScene");
 			Play.Do("wait 1");
-			game.actor.gameDay = 2 * 365 + 60;
 			game.actor.gameGold = gold;
 			game.actor.gameRuby = 30;
 			// The carried-over values a new daughter starts with (NewCharacterFinalScene sets the rollback ones).

@@ -1,6 +1,8 @@
 // Drives the game as the start program does: the same scene table, player loop and commands.
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using GameStart;
 using UnityEngine;
 
@@ -10,21 +12,27 @@ namespace GameTests
 {
 	static class Play
 	{
-		// Loads the scene on a fresh device storage, as a new install would start it.
+		// Loads the scene on a fresh device storage, as the program's first start after a new install:
+		// none of the objects an earlier start kept, the game's data as its constructor makes it, and
+		// the portal's member with no achievements, scores or pages opened yet.
 		public static void Start(string scene)
 		{
 			string storage = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", storage);
-			// What the game does once at its start (MainGameData's constructor) for this storage.
-			PPUtil.CheckDocumentsDirectory();
+			foreach (GameObject go in EngineLoop.SceneObjects().Where(g => g.transform.parent == null).ToList())
+				UnityEngine.Object.DestroyImmediate(go);
 			EngineLoop.quitRequested = false;
 			EngineLoop.Errors.Clear();
 			UnityEngine.Random.seed = 0;
-			// A fresh install: the portal handler the game made starts anew, for a member with no achievements.
-			GameObject portal = GameObject.Find("PmangPlus");
-			if (portal != null) UnityEngine.Object.DestroyImmediate(portal);
 			PmangPlusFacade.Achievements.Clear();
+			PmangPlusFacade.Opened.Clear();
+			PmangPlusFacade.Scores.Clear();
+			PmangPlusFacade.LoginTimeUtc = null;
 			AndroidDevice.RegisterAll();
+			object fresh = Activator.CreateInstance(typeof(MainGameData), true);
+			GC.SuppressFinalize(fresh);
+			foreach (FieldInfo field in typeof(MainGameData).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				field.SetValue(MainGameData.Instance, field.GetValue(fresh));
 			Load(scene);
 		}
 
