@@ -127,16 +127,17 @@ public class GalleryImage : MonoBehaviour
 	{
 		nameLabel.text = jobname;
 		
-		// These entries also get an artist credit, so the name label moves up and is drawn smaller
-		// to fit.
-		if(MainGameData.Instance.clickGalleryIndex == 61 ||
-			MainGameData.Instance.clickGalleryIndex == 62 ||
-			MainGameData.Instance.clickGalleryIndex == 63 ||
-			MainGameData.Instance.clickGalleryIndex == 64 ||
-			MainGameData.Instance.clickGalleryIndex == 65  ||
-			MainGameData.Instance.clickGalleryIndex == 70)
+		// These endings also get an artist credit, so the name label moves up and is drawn smaller
+		// to fit. clickGalleryIndex is a place in the group's list; the credit goes by the ending.
+		int goalIndex = ((CEndingGoalItem)collect[MainGameData.Instance.clickGalleryIndex]).goalIndex;
+		if(goalIndex == 61 ||
+			goalIndex == 62 ||
+			goalIndex == 63 ||
+			goalIndex == 64 ||
+			goalIndex == 65  ||
+			goalIndex == 70)
 		{
-			switch(MainGameData.Instance.clickGalleryIndex)
+			switch(goalIndex)
 			{
 				case 61:
 					artistLabel.text = "by Sample Artist 1";	
