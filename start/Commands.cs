@@ -152,6 +152,7 @@ namespace GameStart
 				foreach (UILabel label in go.GetComponents<UILabel>())
 					if (!string.IsNullOrEmpty(label.text) && label.enabled) yield return label.text;
 			}
+			foreach (string text in GUILayout.Labels) yield return text;
 		}
 
 		public static void Show(TextWriter output)

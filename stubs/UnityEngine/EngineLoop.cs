@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): the player loop, in fixed time steps.
-// Awake/OnEnable on AddComponent, Start before the first Update, Update/LateUpdate each frame,
+// Awake/OnEnable on AddComponent, Start before the first Update, Update/LateUpdate/OnGUI each frame,
 // coroutines, Invoke, SendMessage by method name, Destroy at the end of the frame, and the scenes:
 // Application.LoadLevel builds the scene that the start program put in the table. Objects the
 // unwritten scenes and prefabs would hold are blank placeholders, wired as DESIGN.md says.
@@ -694,6 +694,9 @@ namespace UnityEngine
 			RunInvocations();
 			foreach (Behaviour b in live)
 				if (b.started && Live(b)) Call(b, "LateUpdate", null, false);
+			GUILayout.Labels.Clear();
+			foreach (Behaviour b in live)
+				if (b.started && Live(b)) Call(b, "OnGUI", null, false);
 			inEndOfFrame = true;
 			RunRoutines(true);
 			inEndOfFrame = false;

@@ -281,12 +281,15 @@ namespace UnityEngine
 		}
 	}
 
-	// Immediate-mode GUI of the iTween sample: its labels are logged, its buttons are never pressed.
+	// Immediate-mode GUI of the iTween sample: the labels of the frame's OnGUI pass are kept for the
+	// screen, its buttons are never pressed.
 	public static class GUILayout
 	{
+		public static readonly List<string> Labels = new List<string>();
+
 		public static void Label(string text, params object[] options)
 		{
-			Debug.Log("GUILayout.Label " + text);
+			Labels.Add(text);
 		}
 
 		public static bool Button(string text, params object[] options)
