@@ -18,8 +18,6 @@ namespace GameStart
 				PickerSelectionSampleJS sample = root.GetComponent<PickerSelectionSampleJS>();
 				Pickers(sample.pickerHorizontal, sample.pickerVertical, sample.pickerVerticalCountries);
 			});
-			// The bottom layer's prefab holds its control (nothing asks for it; the prefab keeps it once loaded).
-			Entry("BottomLayerTest").Setup(root => ((GameObject)Resources.Load("Panel/PanelBottomLayer")).GetComponent<PanelBottomControl>());
 		}
 
 		static void Pickers(GameObject horizontal, GameObject vertical, GameObject countries)
