@@ -322,7 +322,7 @@ public partial class DefaultScene : MonoBehaviour {
 		// chain. Only the second talk leads on to checkPMangAchievementRewardComplete, so the
 		// chain moves once, after both are read.
 		if(preDoneReward > 0 && unReceivedReward > 0) {
-			preDoneMessageCallbackFunc = "closeCallback";
+			preDoneMessageCallbackFunc = "CloseCallback";
 			unReceivedMessageCallbackFunc = "checkPMangAchievementRewardComplete";
 		}
 		else if(preDoneReward > 0) {

@@ -49,7 +49,7 @@ public partial class DefaultScene : MonoBehaviour {
 		
 		int bornMonth = actor.actorBirthMonth;
 		bornMonth++;
-		if(bornMonth == 12)
+		if(bornMonth == 13)
 			bornMonth = 1;
 		
 		// The roll bands are 0-4 for the time rewind, 5-14 stress relief, 15-24 morality, 25-34

@@ -701,10 +701,16 @@ public class EducationScene : MonoBehaviour {
 
 		bgSpriteName = "bg_education_07";
 		
-		// Unlike the other lessons, martial arts does not check isSkipScheduleFirstTalk, so its
-		// intro talk is always shown on the first day.
 		if( firstTime ) {
 			mSpeed.GetComponent<SpeedControl>().Init();
+			
+			if( MainGameData.Instance.isSkipScheduleFirstTalk ) {
+				MainGameData.Instance.isSkipScheduleFirstTalk = false;
+				
+				firstTimeCallback();
+				return;
+			}
+			
 			SLMgr.ShowScheduleInfoWithIndex( lastScheduleItemIndex, false, "closeCallback" );
 			SLMgr.ShowTalk( PPUtil.NSLocalizedString( "무예사범", string.Empty ), PPUtil.NSLocalizedString( "튼튼한 몸에 바른 정신이 함께하는 법이다. 어서 시작하자.", "무예사범" ), 18, "firstTimeCallback" );			
 		}

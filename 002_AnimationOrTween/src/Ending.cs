@@ -51,10 +51,9 @@ public class Ending : MonoBehaviour
         // actorBirthDay >= 100000 means endingCompleteCallback has already run for this run. The
         // ruby prompt is skipped and no reward is granted a second time.
         if (MainGameData.Instance.actor.actorBirthDay >= 100000) {
-            // A value above 100000 holds the ending already granted, so it is replayed as is. A
-            // value of exactly 100000 would mean ending 0, but this test is strict, so that case
-            // falls through to currentEndingIndex.
-            if (MainGameData.Instance.actor.actorBirthMonth > 100000) { // 건너 뛰기 인트로로 이전에 온 적이 있는 경우...
+            // A value of 100000 or above holds the ending already granted (100000 is ending 0), so
+            // it is replayed as is.
+            if (MainGameData.Instance.actor.actorBirthMonth >= 100000) { // 건너 뛰기 인트로로 이전에 온 적이 있는 경우...
                 _endingIndex = MainGameData.Instance.actor.actorBirthMonth - 100000;
             }
             else {

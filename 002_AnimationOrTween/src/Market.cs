@@ -606,7 +606,7 @@ public class Market : MonoBehaviour {
 			// The two birthday items 59 and 60 are appended to the gear list only during the
 			// actor's birthday month, and only while neither is owned; tempList is rebuilt each
 			// time so the additions never pile up.
-			if(MainGameData.Instance.actor.actorBirthDay == month && !PPItemMgr.isOwnItem(59) && !PPItemMgr.isOwnItem(60) )
+			if(MainGameData.Instance.actor.actorBirthMonth == month && !PPItemMgr.isOwnItem(59) && !PPItemMgr.isOwnItem(60) )
 			{
 				tempList.Clear();
 				foreach(var item in marketItemListGear)

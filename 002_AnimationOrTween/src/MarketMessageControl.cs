@@ -1283,7 +1283,7 @@ public class MarketMessageControl : MonoBehaviour
 					}
 					else if (this._selectedItemIndex == 18)
 					{
-						str = string.Format("{0} + {1:d3}G\\n{3} {4:d3}\\n", new object[]
+						str = string.Format("{0} + {1:d3}G\\n{2}{3:d3}{4}\\n", new object[]
 						{
 							PPUtil.NSLocalizedString("한옥 세트", string.Empty),
 							(int)cashArray[this._selectedItemIndex, 2],

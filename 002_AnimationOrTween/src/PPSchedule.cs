@@ -50,18 +50,18 @@ public class PPSchedule
 		// This range check depends on the declared order of eSchedule, so reordering or inserting
 		// members changes which schedules get a grade. Flower watering sits inside the range but
 		// is excluded because it has no skill levels.
-		if(index >= eSchedule.tiHouseClean && index <= eSchedule.tiEduHigh && index != eSchedule.tiHouseWatering)
+		if(index >= eSchedule.tiCareFrog && index <= eSchedule.tiBarDance && index != eSchedule.tiHouseWatering)
 		{
-			// || 수업, 집안일, 일은 숙련도 등급에 따라 나뉜다.
+			// || 집안일, 일은 숙련도 등급에 따라 나뉜다.
 			if(masterly < 6)		grade = 1;			// || "초보자"
 			else if(masterly < 12)	grade = 2;			// || "중급자"
 			else if(masterly < 25)	grade = 3;			// || "상급자"
 			else if(masterly < 44)	grade = 4;			// || "숙련자"
 			else					grade = 5;			// || "전문가"
 		}
-		else if(index >= eSchedule.tiCookFriedEgg && index <= eSchedule.tiBarDance)
+		else if(index >= eSchedule.tiNaturalScience && index <= eSchedule.tiMartialArts)
 		{
-			// || 요리와 주점일은 숙련도 등급에 따라 나뉜다.
+			// || 수업은 숙련도 등급에 따라 나뉜다.
 			if(masterly < 7)		grade = 1;			// || "초보자"
 			else if(masterly < 21)	grade = 2;			// || "중급자"
 			else if(masterly < 45)	grade = 3;			// || "상급자"
@@ -311,7 +311,7 @@ public class PPSchedule
 	
 	/// <summary>
 	/// Returns a success chance from 0 to 100. scheduleIndex is an integer, and each case number
-	/// must equal the matching eSchedule value named beside it.
+	/// equals the eSchedule value named beside it.
 	/// </summary>
 	public static float GetScheduleSuccBasicPercentage (int scheduleIndex)
 	{		
@@ -331,49 +331,49 @@ public class PPSchedule
 			// Chance = (main stat*0.5 + (stamina-stress)*0.25 + masterly*0.25) / 8 + base. For
 			// example, a main stat of 100, stamina 80, stress 20 and masterly 10 give
 			// (50+15+2.5)/8 = 8.44, which is 58.44 with base 50.
-			case 3/*tiHouseClean*/: result = (float)pActor.GetAbility(eStat.aMorality) * 0.5f; result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 10/*tiHouseClean*/: result = (float)pActor.GetAbility(eStat.aMorality) * 0.5f; result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 50f; break;
 			// Within each group of three, the base steps down from 50 to 35 to 20, so the later,
 			// harder schedule starts lower.
-			case 4/*tiHouseWatering*/: result = (float)pActor.GetAbility(eStat.aMorality) * 0.5f; result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 9/*tiHouseWatering*/: result = (float)pActor.GetAbility(eStat.aMorality) * 0.5f; result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 35f; break;
-			case 5/*tiHouseKnit*/: result = (float)pActor.GetAbility(eStat.aMorality) * 0.5f; result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 11/*tiHouseKnit*/: result = (float)pActor.GetAbility(eStat.aMorality) * 0.5f; result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 20f; break;
 			// Lessons use the same formula; science, language and arts take intelligence as the
 			// main stat.
-			case 6/*tiNaturalScience*/: result = (float)pActor.GetAbility(eStat.aIntelligent) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 21/*tiNaturalScience*/: result = (float)pActor.GetAbility(eStat.aIntelligent) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 50f; break;
-			case 7/*tiLanguage*/: result = (float)pActor.GetAbility(eStat.aIntelligent) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 22/*tiLanguage*/: result = (float)pActor.GetAbility(eStat.aIntelligent) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 35f; break;
-			case 8/*tiArts*/: result = (float)pActor.GetAbility(eStat.aIntelligent) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 23/*tiArts*/: result = (float)pActor.GetAbility(eStat.aIntelligent) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 20f; break;
 			// Dance, manners and martial arts take the aCharacter stat as the main stat.
-			case 9/*tiDance*/: result = (float)pActor.GetAbility(eStat.aCharacter) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 24/*tiDance*/: result = (float)pActor.GetAbility(eStat.aCharacter) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 50f; break;
-			case 10/*tiManner*/: result = (float)pActor.GetAbility(eStat.aCharacter) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 25/*tiManner*/: result = (float)pActor.GetAbility(eStat.aCharacter) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 35f; break;
-			case 11/*tiMartialArts*/: result = (float)pActor.GetAbility(eStat.aCharacter) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 26/*tiMartialArts*/: result = (float)pActor.GetAbility(eStat.aCharacter) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 20f; break;
 			// Farm work takes sensitivity as the main stat.
-			case 12/*tiFarmWatering*/: result = (float)pActor.GetAbility(eStat.aSensitivity) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 15/*tiFarmWatering*/: result = (float)pActor.GetAbility(eStat.aSensitivity) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 50f; break;
-			case 13/*tiFarmMilking*/: result = (float)pActor.GetAbility(eStat.aSensitivity) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 16/*tiFarmMilking*/: result = (float)pActor.GetAbility(eStat.aSensitivity) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 35f; break;
-			case 14/*tiFarmHarvest*/: result = (float)pActor.GetAbility(eStat.aSensitivity) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 17/*tiFarmHarvest*/: result = (float)pActor.GetAbility(eStat.aSensitivity) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 20f; break;
 			// Animal care takes strength as the main stat.
-			case 15/*tiCareFrog*/: result = (float)pActor.GetAbility(eStat.aStrength) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 3/*tiCareFrog*/: result = (float)pActor.GetAbility(eStat.aStrength) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 50f; break;
-			case 16/*tiCareDog*/: result = (float)pActor.GetAbility(eStat.aStrength) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 4/*tiCareDog*/: result = (float)pActor.GetAbility(eStat.aStrength) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 35f; break;
-			case 17/*tiCareTiger*/: result = (float)pActor.GetAbility(eStat.aStrength) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 5/*tiCareTiger*/: result = (float)pActor.GetAbility(eStat.aStrength) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 20f; break;
 			// Tutoring takes charm as the main stat.
-			case 18/*tiEduElementary*/: result = (float)pActor.GetAbility(eStat.aCharm) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 6/*tiEduElementary*/: result = (float)pActor.GetAbility(eStat.aCharm) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 50f; break;
-			case 19/*tiEduMiddle*/: result = (float)pActor.GetAbility(eStat.aCharm) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 7/*tiEduMiddle*/: result = (float)pActor.GetAbility(eStat.aCharm) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 35f; break;
-			case 20/*tiEduHigh*/: result = (float)pActor.GetAbility(eStat.aCharm) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
+			case 8/*tiEduHigh*/: result = (float)pActor.GetAbility(eStat.aCharm) * 0.5f;result += ((float)pActor.GetAbility(eStat.aStamina) - (float)pActor.GetAbility(eStat.aStress)) * 0.25f;
 											result += ((float)pActor.GetMasterly((eSchedule)scheduleIndex) * 0.25f);	result /= 8f; result += 20f; break;
 			// Any schedule not listed, including cooking, bar work, rest and vacation, always
 			// succeeds.

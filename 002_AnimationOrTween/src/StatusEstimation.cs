@@ -234,15 +234,15 @@ public class StatusEstimation : MonoBehaviour {
 			abilityPrefabs.transform.localPosition = new Vector3(35.55555f * -6, 32, 0);
 			
 			abilityPrefabs = PPUtil.AddPrefabsObject(goprea_statGauge, gameObjectsForRefresh.transform);
-			abilityPrefabs.GetComponent<GaugeControl>().Init(PPUtil.GetStatName(eStat.aArtsAssessment), Color.black, ((temp.goalGradeType == 1 || temp.goalGradeType == 3)?true:false), maxStatValue, (_actor.GetAbility(eStat.aArtsAssessment)), 0, 0, true);
+			abilityPrefabs.GetComponent<GaugeControl>().Init(PPUtil.GetStatName(eStat.aArtsAssessment), Color.black, ((temp.goalGradeType == 1 || temp.goalGradeType == 5)?true:false), maxStatValue, (_actor.GetAbility(eStat.aArtsAssessment)), 0, 0, true);
 			abilityPrefabs.transform.localPosition = new Vector3(35.55555f * -2, 32, 0);
 			
 			abilityPrefabs = PPUtil.AddPrefabsObject(goprea_statGauge, gameObjectsForRefresh.transform);
-			abilityPrefabs.GetComponent<GaugeControl>().Init(PPUtil.GetStatName(eStat.aSocialityAssessment), Color.black, ((temp.goalGradeType == 1 || temp.goalGradeType == 3)?true:false), maxStatValue, (_actor.GetAbility(eStat.aSocialityAssessment)), 0, 0, true);
+			abilityPrefabs.GetComponent<GaugeControl>().Init(PPUtil.GetStatName(eStat.aSocialityAssessment), Color.black, ((temp.goalGradeType == 1 || temp.goalGradeType == 4)?true:false), maxStatValue, (_actor.GetAbility(eStat.aSocialityAssessment)), 0, 0, true);
 			abilityPrefabs.transform.localPosition = new Vector3(35.55555f * 2, 32, 0);
 			
 			abilityPrefabs = PPUtil.AddPrefabsObject(goprea_statGauge, gameObjectsForRefresh.transform);
-			abilityPrefabs.GetComponent<GaugeControl>().Init(PPUtil.GetStatName(eStat.aMartialArtsAssessment), Color.black, ((temp.goalGradeType == 1 || temp.goalGradeType == 3)?true:false), maxStatValue, (_actor.GetAbility(eStat.aMartialArtsAssessment)), 0, 0, true);
+			abilityPrefabs.GetComponent<GaugeControl>().Init(PPUtil.GetStatName(eStat.aMartialArtsAssessment), Color.black, ((temp.goalGradeType == 1 || temp.goalGradeType == 2)?true:false), maxStatValue, (_actor.GetAbility(eStat.aMartialArtsAssessment)), 0, 0, true);
 			abilityPrefabs.transform.localPosition = new Vector3(35.55555f * 6, 32, 0);
 
 			int actorEndIndex = _actor.actorEndingIndex;

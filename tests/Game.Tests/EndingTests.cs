@@ -119,6 +119,14 @@ namespace GameTests
 			Assert.Equal(0, actor.gameEndingCount);
 			Assert.Equal(30, actor.gameRuby);
 			Assert.Equal(0, actor.endingFlags[34]);
+
+			// 100000 holds ending 0, the queen: it is replayed too.
+			actor = Scientist();
+			actor.actorBirthMonth = 100000;
+			actor.actorBirthDay = 100004;
+			Play.Load("EndingScene");
+			Assert.Contains("label: 여왕", Finish());
+			Assert.Equal(0, actor.gameEndingCount);
 		}
 
 		static T Shown<T>() where T : Component

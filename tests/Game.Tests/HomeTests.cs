@@ -80,6 +80,19 @@ namespace GameTests
 			Play.Do("send TalkCallback");
 			Assert.Contains("시간이 한달 되돌아갔습니다.", TapThrough());
 			Assert.Equal(365 + 31 + 1, actor.gameDay);
+
+			// Not in the month after her birthday: born in November, in December the roll eases her stress instead.
+			actor = Daughter(365 + 334 + 1);
+			actor.actorBirthMonth = 11;
+			actor.equipGameItemArray.Add(3);
+			actor.canEvent = false;
+			MainGameData.Instance.Save();
+			Play.Load("DefaultScene");
+			TapThrough();
+			UnityEngine.Random.seed = 14;
+			Play.Do("send TalkCallback");
+			Assert.Contains("스트레스가 100 감소했습니다.", TapThrough());
+			Assert.Equal(365 + 334 + 1, actor.gameDay);
 		}
 
 		[Fact]
@@ -290,6 +303,12 @@ namespace GameTests
 			Assert.Contains("label: [000000]전투기술[-]", Play.Do("click buttonStatusFigure", "wait 1", "show"));
 			string estimation = Play.Do("click buttonStatusEstimation", "wait 1", "show");
 			Assert.Contains("label: [장래희망]\nlabel: 무용가\nlabel: [달성조건]\nlabel: 사교A\nlabel: 매력 700 이상", estimation);
+			// A social goal marks the social reputation's gauge, and not the others.
+			var edges = EngineLoop.SceneObjects().SelectMany(g => g.GetComponents<GaugeControl>())
+				.ToDictionary(gauge => gauge.labelStatName.text, gauge => gauge.spriteGaugeEdge.spriteName);
+			Assert.Equal("ui_gauge_edge1", edges["[000000]사교명성[-]"]);
+			Assert.Equal("ui_gauge_edge", edges["[000000]예술명성[-]"]);
+			Assert.Equal("ui_gauge_edge", edges["[000000]무예명성[-]"]);
 			Play.Do("key Escape", "wait 1");
 			Assert.Equal("DefaultScene", Application.loadedLevelName);
 			Assert.False(MainGameData.Instance.isReturnFromOtherSceneToDefaultScene);

@@ -267,5 +267,35 @@ namespace GameTests
 			Play.Do("wait 1");
 			Assert.Equal(2, PmangPlusFacade.Scores[2736]);
 		}
+
+		[Fact]
+		public void BirthdayPresentsAreSoldInTheBirthMonth()
+		{
+			// Born on 5/21: in March none; in May both presents are on the gear list.
+			NewGame(10000);
+			Assert.DoesNotContain("생일선물", Market("MarketCallback") + Play.Do("click Gear Button", "send NextItem", "wait 1", "send NextItem", "wait 1", "show"));
+			MainGameData.Instance.actor.gameDay = 2 * 365 + 121;
+			Market("MarketCallback");
+			// They come after the gear's 24 items: on the third page.
+			string gear = Play.Do("click Gear Button", "send NextItem", "wait 1", "send NextItem", "wait 1", "show");
+			Assert.Contains("생일선물(보통)", gear);
+			Assert.Contains("생일선물(고급)", gear);
+		}
+
+		[Fact]
+		public void TheHanokSetOnTheAppleListTellsWhatItHolds()
+		{
+			MainGameData game = NewGame(0);
+			game.mMaketProvider = ePPMarketProvider.Apple;
+			try
+			{
+				Market("MarketCallback");
+				Assert.Contains("한옥용 벽지, 바닥, 병풍, 침대, 방석이 포함되어 있는 세트입니다.", Play.Do("click CashButton", "send ItemClick 18", "show"));
+			}
+			finally
+			{
+				game.mMaketProvider = ePPMarketProvider.GoogleJapan;
+			}
+		}
 	}
 }

@@ -214,5 +214,40 @@ namespace GameTests
 			Assert.Contains("제대로 일해줘. 하나도 도움이 안됐어.", seen);
 			Assert.Equal(new[] { 3000, 27, 27, 0 }, new[] { game.actor.gameGold, Stat(eStat.aStamina), Stat(eStat.aStrength), Stat(eStat.aGrace) });
 		}
+
+		static int Grade(eSchedule schedule, int masterly)
+		{
+			PPActor actor = MainGameData.Instance.actor;
+			actor.SetMasterly(schedule, masterly);
+			string name = null, comment = null;
+			int icon = 0, grade = 0, gold = 0, needAge = 0;
+			PPSchedule.GetScheduleInfo(actor, schedule, ref name, ref comment, ref icon, ref grade, ref gold, ref needAge);
+			return grade;
+		}
+
+		[Fact]
+		public void EachScheduleHasItsOwnSuccessChanceAndGradeTiers()
+		{
+			MainGameData game = Daughter(false);
+			game.actor.gameAbilitys[(int)eStat.aSensitivity] = 120f;
+			Play.Load("ScheduleScene");
+			Play.Do(Play.Taps(1));
+			Play.Do("click Schedule_Button_MakeSchedule(Clone)", "wait 2", "click PanelSystemLayer(Clone)");
+			// Farm watering goes by sensitivity: (120 x 0.5 + (40 - 40) x 0.25) / 8 + 50.
+			Assert.Contains("label: 기본 성공확률 57.5%", Play.Do("press btnImage#7 1.5", "show"));
+			// Work and tutoring step up at masterly 6, 12, 25 and 44; lessons at 7, 21 and 45.
+			Assert.Equal(new[] { 1, 2, 5 }, new[] { Grade(eSchedule.tiCareFrog, 5), Grade(eSchedule.tiCareFrog, 6), Grade(eSchedule.tiEduHigh, 44) });
+			Assert.Equal(new[] { 1, 2, 4 }, new[] { Grade(eSchedule.tiNaturalScience, 6), Grade(eSchedule.tiNaturalScience, 7), Grade(eSchedule.tiMartialArts, 45) });
+			Assert.Equal(0, Grade(eSchedule.tiHouseWatering, 44));
+		}
+
+		[Fact]
+		public void MartialArtsAfterABirthdaySkipsItsIntroLikeEveryLesson()
+		{
+			Daughter().isSkipScheduleFirstTalk = true;
+			MainGameData game = RunBlocks(0, 26);
+			Assert.DoesNotContain("튼튼한 몸에 바른 정신이 함께하는 법이다.", seen);
+			Assert.False(game.isSkipScheduleFirstTalk);
+		}
 	}
 }
