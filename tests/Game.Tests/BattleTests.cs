@@ -132,6 +132,8 @@ namespace GameTests
 				Play.Do("click PanelSystemLayer(Clone)", "wait 2", "click PanelSystemLayer(Clone)");
 			}
 			Assert.Contains("10000", Play.Do("show"));
+			// Each round won sent the streak to the portal's leaderboard.
+			Assert.Equal(5, PmangPlusFacade.Scores[2736]);
 			Assert.Equal(1000, game.actor.gameGold);
 			Assert.Equal(0, game.actor.GetAbility(eStat.aMartialArtsAssessment));
 			// Stop: paid, then home with the report (which pays its own rewards on its start).

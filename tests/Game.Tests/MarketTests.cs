@@ -255,20 +255,6 @@ namespace GameTests
 		}
 
 		[Fact]
-		public void ArenaWinsSendTheStreakToTheLeaderboard()
-		{
-			MainGameData game = NewGame(0);
-			game.battleSceneType = 1;
-			Play.Load("BattleScene");
-			// What BattleControlScene reports at the end of each round it wins.
-			BattleScene arena = SceneTable.Roots()[0].GetComponent<BattleScene>();
-			arena.popBattleScene(1, 0);
-			arena.popBattleScene(1, 0);
-			Play.Do("wait 1");
-			Assert.Equal(2, PmangPlusFacade.Scores[2736]);
-		}
-
-		[Fact]
 		public void BirthdayPresentsAreSoldInTheBirthMonth()
 		{
 			// Born on 5/21: in March none; in May both presents are on the gear list.
