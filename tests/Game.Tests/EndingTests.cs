@@ -15,8 +15,6 @@ namespace GameTests
 			game.Create("하나", 3, 4, Enumerable.Repeat(40f, 19).ToArray(), true);
 			foreach (var (stat, value) in stats) game.actor.gameAbilitys[(int)stat] = value;
 			game.actor.gameDay = 5 * 365 + 1;
-			game.actor.gameRuby = 30;
-			System.Array.Clear(game.actor.endingFlags);
 			return game.actor;
 		}
 
@@ -139,9 +137,6 @@ namespace GameTests
 		{
 			Play.Start("MainMenu");
 			MainGameData game = MainGameData.Instance;
-			game.currentGalleryGroup = eGalleryDefines.GALLERY_MENU_INDEX_ALL;
-			game.currentGalleryPage = 0;
-			System.Array.Clear(game.actor.endingFlags);
 			game.actor.endingFlags[34] = 1;
 			Play.Do("send galleryCallback", "wait 1", "click tabMartialArts", "wait 1");
 

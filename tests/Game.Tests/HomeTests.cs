@@ -257,8 +257,6 @@ namespace GameTests
 			Assert.False(game.isBGMON);
 			Play.Do("click buttonGoIntroMenu", "wait 0.1");
 			Assert.Equal("MainMenu", Application.loadedLevelName);
-			game.isBGMON = true;
-			game.SaveGameOption();
 		}
 
 		[Fact]

@@ -25,10 +25,6 @@ namespace GameTests
 			Play.Load("DefaultScene");
 			Play.Do("wait 1");
 			game.actor.gameGold = gold;
-			game.actor.gameRuby = 30;
-			// The carried-over values a new daughter starts with (NewCharacterFinalScene sets the rollback ones).
-			game.actor.timeRollbackExpireYear = 0;
-			game.actor.timeRollbackCount = 0;
 			game.actor.recentLoginDT = game.pmangPlus.GetCurrentLoginDT();
 			foreach (int item in items) game.actor.ownGameItemArray.Add(item);
 			game.Save();
@@ -192,23 +188,15 @@ namespace GameTests
 		{
 			MainGameData game = NewGame(0);
 			game.mMaketProvider = provider;
-			try
-			{
-				AndroidDevice.RegisterAll();
-				Market("MarketCallback");
-				Play.Do("click CashButton", "send ItemClick " + cashItem, "click buttonOK", "wait 1");
-				Assert.Equal(30, game.actor.gameRuby);
-				StoreBilling.AnswerNextPurchasePaid();
-				Play.Do("send ItemClick " + cashItem, "click buttonOK", "wait 1");
-				Assert.Contains("결제가 완료되었습니다.", Play.Do("show"));
-				Assert.Equal(30 + rubies, game.actor.gameRuby);
-				Assert.Equal(new[] { product, product }, StoreBilling.Requests);
-				Assert.Equal(provider == ePPMarketProvider.GoogleJapan ? 1 : 0, StoreBilling.Finished.Count);
-			}
-			finally
-			{
-				game.mMaketProvider = ePPMarketProvider.GoogleJapan;
-			}
+			Market("MarketCallback");
+			Play.Do("click CashButton", "send ItemClick " + cashItem, "click buttonOK", "wait 1");
+			Assert.Equal(30, game.actor.gameRuby);
+			StoreBilling.AnswerNextPurchasePaid();
+			Play.Do("send ItemClick " + cashItem, "click buttonOK", "wait 1");
+			Assert.Contains("결제가 완료되었습니다.", Play.Do("show"));
+			Assert.Equal(30 + rubies, game.actor.gameRuby);
+			Assert.Equal(new[] { product, product }, StoreBilling.Requests);
+			Assert.Equal(provider == ePPMarketProvider.GoogleJapan ? 1 : 0, StoreBilling.Finished.Count);
 		}
 
 		[Fact]
@@ -273,15 +261,8 @@ namespace GameTests
 		{
 			MainGameData game = NewGame(0);
 			game.mMaketProvider = ePPMarketProvider.Apple;
-			try
-			{
-				Market("MarketCallback");
-				Assert.Contains("한옥용 벽지, 바닥, 병풍, 침대, 방석이 포함되어 있는 세트입니다.", Play.Do("click CashButton", "send ItemClick 18", "show"));
-			}
-			finally
-			{
-				game.mMaketProvider = ePPMarketProvider.GoogleJapan;
-			}
+			Market("MarketCallback");
+			Assert.Contains("한옥용 벽지, 바닥, 병풍, 침대, 방석이 포함되어 있는 세트입니다.", Play.Do("click CashButton", "send ItemClick 18", "show"));
 		}
 	}
 }
