@@ -1,5 +1,5 @@
 // The start program's input: each command stands for what a player does on the device.
-//   click NAME         a touch on the active object NAME (it gets OnClick, as NGUI's camera sends it)
+//   click NAME         a touch on the active object NAME (it gets OnClick, as NGUI's camera sends it), or on an OnGUI button by its text
 //   send METHOD [ARG]  the message a button of the unwritten scene would send to the scene's root script
 //   type NAME TEXT     typing on the device keyboard into the input field NAME
 //   pick NAME WHEEL I  turning wheel WHEEL of the picker NAME to its entry I (both from 0)
@@ -7,7 +7,7 @@
 //   press NAME SECONDS a finger held on NAME for that long, then lifted
 //   key NAME           a key of the device let go (Escape is the Android back key)
 //   wait SECONDS       runs the player loop for that much game time
-//   show               the scene's name, the text of every active label, the objects a click reaches
+//   show               the scene's name, the text of every active label, the objects (and OnGUI buttons) a click reaches
 //   quit               ends the program (so does the end of the input)
 // NAME#N is the Nth (from 1) of the active objects named NAME, e.g. one of a list's cards.
 using System;
@@ -80,11 +80,13 @@ namespace GameStart
 			return go.GetComponents<MonoBehaviour>().Any(c => c.enabled && HasMethod(c, "OnClick"));
 		}
 
+		// An object a click reaches, or else a button of the last OnGUI pass, by its text.
 		public static bool Click(string name)
 		{
 			GameObject target = Named(name, Clickable);
-			if (target == null) return false;
-			target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			if (target != null) target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+			else if (GUILayout.Buttons.Contains(name)) GUILayout.Press(name);
+			else return false;
 			EngineLoop.Step();
 			return true;
 		}
@@ -168,7 +170,7 @@ namespace GameStart
 		{
 			output.WriteLine("scene: " + Application.loadedLevelName);
 			foreach (string text in Labels()) output.WriteLine("label: " + text.Replace("\n", "\\n"));
-			output.WriteLine("click: " + string.Join(", ", EngineLoop.SceneObjects().Where(Clickable).Select(g => g.name).Distinct()));
+			output.WriteLine("click: " + string.Join(", ", EngineLoop.SceneObjects().Where(Clickable).Select(g => g.name).Concat(GUILayout.Buttons).Distinct()));
 		}
 	}
 }

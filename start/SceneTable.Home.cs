@@ -9,7 +9,14 @@ namespace GameStart
 		{
 			// The HUD layers every home and work scene adds.
 			Resources.RegisterPrefab("Panel/PanelTopLayer", prefab => prefab.AddComponent<PanelTopControl>());
-			Resources.RegisterPrefab("Panel/PanelBottomLayer", prefab => prefab.AddComponent<PanelBottomControl>());
+			// The bottom layer shows the job's group or the mission's, each holding its labels.
+			Resources.RegisterPrefab("Panel/PanelBottomLayer", prefab =>
+			{
+				PanelBottomControl bottom = prefab.AddComponent<PanelBottomControl>();
+				foreach (UILabel label in new[] { bottom.labelJob, bottom.labelGradeType1, bottom.labelGradeType2 })
+					label.transform.parent = bottom.groupJob.transform;
+				bottom.labelMission.transform.parent = bottom.groupMission.transform;
+			});
 			// The report opens with a scale tween that calls openCallback, which draws it.
 			Resources.RegisterPrefab("Default/panelReport", prefab =>
 			{
@@ -39,6 +46,33 @@ namespace GameStart
 				Button(prefab, "buttonPrev", "MovePrevPageCallback");
 				Button(prefab, "buttonClose", "CloseCallback");
 			});
+			// The magic-touch panel: Close sends the home the message that opened it (which turns the
+			// mode off), Market the panel's own marketCallback.
+			Resources.RegisterPrefab("Default/MagicTouch/panelMagicTouch", prefab =>
+			{
+				panelMagicTouch_Control panel = prefab.AddComponent<panelMagicTouch_Control>();
+				panel.goButtonClose.AddComponent<UIButtonMessage>().functionName = "PlayCallback";
+				UIButtonMessage market = panel.goButtonMarket.AddComponent<UIButtonMessage>();
+				market.target = prefab;
+				market.functionName = "marketCallback";
+			});
+			// The home's season window carries its script. Its pet (goPet) carries Pet_Control, which
+			// starts with the home, and its touch collider child _saoPet carries saoPet_Control, as
+			// the actor's saoActor does.
+			Entry("DefaultScene").Setup(root =>
+			{
+				DefaultScene home = root.GetComponent<DefaultScene>();
+				home.goBG_Window.AddComponent<BG_Window_Control>();
+				home.goPet.AddComponent<Pet_Control>()._saoPet.AddComponent<saoPet_Control>();
+			});
+			// The sick daughter's marker (a child, which its script moves by the ear item) and the
+			// runaway's banner carry their scripts.
+			Resources.RegisterPrefab("Default/actor_sick", prefab => prefab.transform.Find("marker").gameObject.AddComponent<actor_sick_Control>());
+			Resources.RegisterPrefab("Status/bg_status_out", prefab => prefab.AddComponent<StatusOut>());
+			// The spring and winter windows make falling petals and snowflakes (an asset each, not a child).
+			EngineLoop.SetFieldRule(typeof(AniControl), "prefAniObject", EngineLoop.Empty);
+			FallingPieces("Default/Window/spring", "cherryBlossom", typeof(CherryBlossomsControl));
+			FallingPieces("Default/Window/winter", "snowflake", typeof(SnowflakeControl));
 			// The status scene's tabs: each tab's content is a prefab with its script; the tab
 			// buttons send to the scene (the scene sets which message each sends).
 			Resources.RegisterPrefab("Status/statusBasic", prefab => prefab.AddComponent<StatusBasic>());
@@ -49,6 +83,18 @@ namespace GameStart
 				StatusScene status = root.GetComponent<StatusScene>();
 				foreach (UIImageButton tab in new[] { status.buttonStatusBasic, status.buttonStatusFigure, status.buttonStatusEstimation })
 					tab.GetComponent<UIButtonMessage>().target = root;
+			});
+		}
+
+		// A season window's AniControl copies a falling piece, whose own tween destroys it once it has fallen.
+		static void FallingPieces(string window, string piece, System.Type script)
+		{
+			Resources.RegisterPrefab(window, prefab =>
+			{
+				GameObject falling = EngineLoop.CreateAsset(piece);
+				falling.AddComponent(script);
+				falling.AddComponent<TweenPosition>().eventReceiver = falling;
+				prefab.AddComponent<AniControl>().prefAniObject = falling;
 			});
 		}
 	}

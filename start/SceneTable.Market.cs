@@ -12,6 +12,8 @@ namespace GameStart
 			// The item equip window (prefab System/ItemEquipMessage) has three stat rows.
 			EngineLoop.SetFieldRule(typeof(SystemMessageRef), "labelStatName", 3);
 			EngineLoop.SetFieldRule(typeof(SystemMessageRef), "labelStatValue", 3);
+			// The present window's item buttons (SystemLayerMgr.ShowBuyBirthDayPresent): an icon box and its button.
+			Resources.RegisterPrefab("Item/ItemIconButtonBox", typeof(ItemIconBoxControl), typeof(ItemButtonControl));
 			// The tabs Market finds by name stand before it in the scene, so they know the market
 			// (UIMarketEvent.Start) before Market.Start lights one of them.
 			Entry("MarketScene")

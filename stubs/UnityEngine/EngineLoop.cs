@@ -708,6 +708,7 @@ namespace UnityEngine
 			foreach (Behaviour b in live)
 				if (b.started && Live(b)) Call(b, "LateUpdate", null, false);
 			GUILayout.Labels.Clear();
+			GUILayout.Buttons.Clear();
 			foreach (Behaviour b in live)
 				if (b.started && Live(b)) Call(b, "OnGUI", null, false);
 			inEndOfFrame = true;

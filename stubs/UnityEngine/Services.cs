@@ -145,6 +145,16 @@ namespace UnityEngine
 			prefabs[path] = build;
 		}
 
+		// A prefab that held these components and no other: GetComponent of another gives null.
+		public static void RegisterPrefab(string path, params Type[] components)
+		{
+			RegisterPrefab(path, prefab =>
+			{
+				foreach (Type t in components) prefab.AddComponent(t);
+				prefab.placeholder = false;
+			});
+		}
+
 		public static Object Load(string path)
 		{
 			Type kind = kinds.Where(k => path.Contains(k.Key)).Select(k => k.Value).FirstOrDefault();
@@ -295,20 +305,30 @@ namespace UnityEngine
 		}
 	}
 
-	// Immediate-mode GUI of the iTween sample: the labels of the frame's OnGUI pass are kept for the
-	// screen, its buttons are never pressed.
+	// Immediate-mode GUI of the iTween sample: the labels and buttons of the frame's OnGUI pass are
+	// kept for the screen; a button pressed (Press) returns true in the next pass.
 	public static class GUILayout
 	{
 		public static readonly List<string> Labels = new List<string>();
+		public static readonly List<string> Buttons = new List<string>();
+		static string pressed;
 
 		public static void Label(string text, params object[] options)
 		{
 			Labels.Add(text);
 		}
 
+		public static void Press(string text)
+		{
+			pressed = text;
+		}
+
 		public static bool Button(string text, params object[] options)
 		{
-			return false;
+			Buttons.Add(text);
+			if (pressed != text) return false;
+			pressed = null;
+			return true;
 		}
 
 		public static void BeginHorizontal(params object[] options)

@@ -47,7 +47,26 @@ namespace GameTests
 			Assert.Contains("15살이 되었습니다. 이제부터", shown);
 			Assert.False(MainGameData.Instance.mission.IsMissionEmpty());
 			Assert.False(actor.canEvent);
-			Assert.Contains("saoActor", Play.Do("show"));
+			// The bottom layer shows the month's mission in place of the job.
+			string home = Play.Do("show");
+			Assert.Contains("saoActor", home);
+			Assert.Contains("label: " + MainGameData.Instance.mission.GetMissionExplain(), home);
+			Assert.DoesNotContain("label: 무용가", home);
+			// The winter window's snow falls, and each flake goes once it has fallen.
+			SnowflakeControl flake = EngineLoop.SceneObjects().SelectMany(g => g.GetComponents<SnowflakeControl>()).First();
+			Play.Do("wait 15");
+			Assert.False(flake);
+
+			// In her birth month the chain offers a present: one tap buys one.
+			actor = Daughter(365 + 304 + 1);
+			actor.actorBirthMonth = 11;
+			actor.canEvent = false;
+			MainGameData.Instance.Save();
+			Play.Load("DefaultScene");
+			TapThrough("선물을 준비하시겠습니까?");
+			Assert.Contains("생일선물이 준비되었습니다.", Play.Do("click ItemIconButtonBox(Clone)#1", "show"));
+			Assert.Equal(2000, actor.gameGold);
+			Assert.Equal(new[] { 59 }, actor.ownGameItemArray.Cast<int>());
 		}
 
 		[Fact]
@@ -129,9 +148,14 @@ namespace GameTests
 			actor.canEvent = false;
 			game.Save();
 			Play.Load("DefaultScene");
+			string explain = game.mission.GetMissionExplain();
 			Assert.Contains("아가씨가 목표달성에 성공하셨습니다.", TapThrough());
 			Assert.Equal(30, actor.GetAbility(eStat.aStress));
 			Assert.True(game.mission.IsMissionEmpty());
+			// The bottom layer shows the job again, not the finished mission.
+			string home = Play.Do("show");
+			Assert.Contains("label: 무용가", home);
+			Assert.DoesNotContain(explain, home);
 
 			actor.currentGameActorStatus = eActorStatus.Sick;
 			game.mission.MakeNewMission();
@@ -197,11 +221,14 @@ namespace GameTests
 		{
 			PPActor actor = Daughter(365 + 31 + 28 + 31 + 1);
 			actor.SetAbility(eStat.aStress, 40f);
+			actor.equipGameItemArray.Add(11);
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
 			TapThrough("치료 하시겠습니까?");
 			Assert.Equal(eActorStatus.Sick, actor.currentGameActorStatus);
+			// The sickness marker sits by the worn ear item (item 11).
+			Assert.Equal(new Vector3(-278, 132, 0), GameObject.Find("actor_sick(Clone)").GetComponentInChildren<actor_sick_Control>().transform.localPosition);
 			Play.Do("click buttonOK");
 			Assert.Contains("아가씨를 치료하는데 500G가 소모되었습니다.", TapThrough("500G가 소모"));
 			TapThrough();
@@ -222,6 +249,7 @@ namespace GameTests
 			Play.Load("DefaultScene");
 			TapThrough("찾아 오시겠습니까?");
 			Assert.Equal(eActorStatus.Out, actor.currentGameActorStatus);
+			Assert.StartsWith("actor_status_out_", GameObject.Find("bg_status_out(Clone)").GetComponent<StatusOut>().spriteText.spriteName);
 			Play.Do("click buttonCancel");
 			Assert.Contains("아가씨를 찾는데 두달이나 걸렸군요.", TapThrough("두달이나"));
 			TapThrough();
@@ -290,6 +318,37 @@ namespace GameTests
 			Play.Do("send PlayCallback", "drag panelMagicTouch(Clone) 200,480 260,480 320,480 380,480 440,480", "wait 0.5");
 			Assert.Equal(morality + 50, actor.GetAbility(eStat.aMorality));
 			Assert.EndsWith("_06", GameObject.Find("saoActor").GetComponent<exSpriteAnimation>().GetCurrentAnimation().clip.name);
+			// The panel's Close turns the mode off; its Market opens the market, and back home the panel opens again.
+			Play.Do("send PlayCallback", "click goButtonClose", "wait 0.1");
+			Assert.Contains("saoActor", Play.Do("show"));
+			Assert.Null(GameObject.Find("panelMagicTouch(Clone)"));
+			Play.Do("send PlayCallback", "click goButtonMarket", "wait 0.1");
+			Assert.Equal("MarketScene", Application.loadedLevelName);
+			Play.Do("key Escape", "wait 1");
+			Assert.True(GameObject.Find("UI Root (2D)").GetComponent<DefaultScene>().isMagicTouchMode);
+			Assert.NotNull(GameObject.Find("panelMagicTouch(Clone)"));
+		}
+
+		[Fact]
+		public void ThePetDraggedOverTheWindowLandsOnIt()
+		{
+			PPActor actor = Daughter(365 + 31 + 28 + 31 + 1);
+			actor.equipGameItemArray.Add(88);
+			actor.canEvent = false;
+			MainGameData.Instance.Save();
+			Play.Load("DefaultScene");
+			TapThrough();
+			// The spring window's petals fall.
+			Play.Do("wait 1");
+			Assert.NotEmpty(EngineLoop.SceneObjects().SelectMany(g => g.GetComponents<CherryBlossomsControl>()));
+			// Lifted over the window sill (x -90..100, height 172), the pet falls onto it and runs along it.
+			Transform pet = GameObject.Find("_saoPet").transform;
+			int x = (int)pet.localPosition.x;
+			Play.Do("drag _saoPet 0,0 " + -x + ",0 " + -x + ",400", "wait 1");
+			Assert.Equal(172f, pet.localPosition.y);
+			Play.Do("wait 3");
+			Assert.Equal(172f, pet.localPosition.y);
+			Assert.InRange(pet.localPosition.x, -90f, 100f);
 		}
 
 		[Fact]

@@ -29,26 +29,29 @@ namespace GameTests
 			}
 		}
 
-		[Fact]
-		public void CallbackMoveSampleMovesThenCallsOnTest()
+		// What the program logged (Debug.Log writes to standard error) while it played.
+		static string Logged(Action play)
 		{
 			TextWriter stderr = Console.Error;
 			StringWriter log = new StringWriter();
 			Console.SetError(log);
 			try
 			{
-				Play.Start("CallbackMoveSample");
-				Transform sample = GameObject.Find("CallbackMoveSample").transform;
-				Play.Do("wait 1");
-				Assert.DoesNotContain("onTest", log.ToString());
-				Play.Do("wait 1");
-				Assert.Equal(2f, sample.localPosition.x);
-				Assert.Contains("onTest", log.ToString());
+				play();
 			}
 			finally
 			{
 				Console.SetError(stderr);
 			}
+			return log.ToString();
+		}
+
+		[Fact]
+		public void CallbackMoveSampleMovesThenCallsOnTest()
+		{
+			Assert.DoesNotContain("onTest", Logged(() => Play.Start("CallbackMoveSample")) + Logged(() => Play.Do("wait 1")));
+			Assert.Contains("onTest", Logged(() => Play.Do("wait 1")));
+			Assert.Equal(2f, GameObject.Find("CallbackMoveSample").transform.localPosition.x);
 		}
 
 		[Fact]
@@ -63,9 +66,17 @@ namespace GameTests
 			Assert.Contains("label: +99", report);
 			Play.Do("click PanelSystemLayer(Clone)", "wait 1");
 			Assert.Contains("생일선물(보통)", Play.Do("show"));
-			// Its cancel button calls back the scene, which opens schedule 1's info.
-			Play.Do("click buttonCancel", "wait 1");
+			// A present's button calls back the scene once, which opens schedule 1's info.
+			Play.Do("click ItemIconButtonBox(Clone)#1", "wait 1");
 			Assert.Contains("label: 휴식", Play.Do("show"));
+		}
+
+		[Fact]
+		public void SampleInfoLinkOpensTheSite()
+		{
+			Play.Start("SampleInfo");
+			Assert.Contains("click: http://itween.pixelplacement.com", Play.Do("show"));
+			Assert.Contains("OpenURL http://itween.pixelplacement.com", Logged(() => Play.Do("click http://itween.pixelplacement.com")));
 		}
 	}
 }
