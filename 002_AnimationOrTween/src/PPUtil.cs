@@ -365,7 +365,16 @@ public class PPUtil
 
 	public static string GetPostPositionWithString(string sourceString, string tailString, bool isSum)
 	{
-		return sourceString;
+		// The particle's form goes by the last Hangul syllable's final consonant (none, or ㄹ before 로).
+		char last = string.IsNullOrEmpty(sourceString) ? ' ' : sourceString[sourceString.Length - 1];
+		if (last >= '가' && last <= '힣')
+		{
+			int final = (last - '가') % 28;
+			foreach (string pair in new[] { "은는", "이가", "을를", "과와" })
+				if (tailString.Length == 1 && pair.Contains(tailString)) tailString = pair.Substring(final == 0 ? 1 : 0, 1);
+			if (tailString == "로" || tailString == "으로") tailString = final == 0 || final == 8 ? "로" : "으로";
+		}
+		return isSum ? sourceString + tailString : tailString;
 	}
 
 	public static void CheckDocumentsDirectory()

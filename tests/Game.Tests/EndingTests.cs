@@ -127,6 +127,24 @@ namespace GameTests
 			Assert.Equal(0, actor.gameEndingCount);
 		}
 
+		[Fact]
+		public void TheEndingsTalksPutTheParticleThatFitsTheName()
+		{
+			// The swindler's ending (30), replayed, under names ending in a vowel, in ㄹ and in another consonant.
+			foreach (var (name, topic, subject, cause) in new[] { ("하나", "하나는", "하나가", "하나로"), ("하늘", "하늘은", "하늘이", "하늘로"), ("미정", "미정은", "미정이", "미정으로") })
+			{
+				PPActor actor = Daughter();
+				actor.actorName = name;
+				actor.actorBirthMonth = 100030;
+				actor.actorBirthDay = 100004;
+				Play.Load("EndingScene");
+				string shown = Finish();
+				Assert.Contains("label: " + topic + " [0000FF]사기꾼[-]이 되었습니다.", shown);
+				Assert.Contains("봉투를 열자 " + subject + " 흘려 쓴 편지가 있다.", shown);
+				Assert.Contains("많은 사람들은 " + cause + " 인해 피해를", shown);
+			}
+		}
+
 		static T Shown<T>() where T : Component
 		{
 			return EngineLoop.SceneObjects().SelectMany(g => g.GetComponents<T>()).Last();

@@ -92,7 +92,7 @@ namespace GameTests
 			Assert.Contains("판매 완료되었습니다.", Play.Do("click buttonOK", "show"));
 			Assert.Equal(new[] { 26 }, game.actor.equipGameItemArray.Cast<int>());
 			Play.Do("click PanelSystemLayer(Clone)", "click simpleItemIcon(Clone)", "click buttonOK");
-			Assert.Contains("무기 26 해제했습니다.", Play.Do("show"));
+			Assert.Contains("무기 26을 해제했습니다.", Play.Do("show"));
 			Assert.Empty(EngineLoop.Errors);
 			Reload(game);
 			Assert.Equal(2100, game.actor.gameGold);
@@ -111,7 +111,7 @@ namespace GameTests
 			screen = Play.Do("click Gear Button", "show");
 			Assert.Contains("무기 26", screen);
 			Assert.DoesNotContain("여름옷", screen);
-			Assert.Contains("무기 25  교체하시겠습니까?", Play.Do("send ItemClick 26", "show"));
+			Assert.Contains("무기 25와  교체하시겠습니까?", Play.Do("send ItemClick 26", "show"));
 			Play.Do("click buttonOK");
 			Reload(game);
 			Assert.Equal(new[] { 26 }, game.actor.equipGameItemArray.Cast<int>());
