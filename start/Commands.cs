@@ -41,8 +41,8 @@ namespace GameStart
 				case "drag":
 				case "press":
 					string[] target = rest.Split(new[] { ' ' }, 2);
-					GameObject go = Named(target[0], g => g.activeInHierarchy);
-					if (go == null) output.WriteLine("no active object '" + target[0] + "'");
+					GameObject go = Named(target[0], Touchable);
+					if (go == null) output.WriteLine("no active object '" + target[0] + "' that a touch reaches");
 					else Touch(parts[0], go, target.Length > 1 ? target[1] : string.Empty);
 					break;
 				case "key":
@@ -71,13 +71,18 @@ namespace GameStart
 			return false;
 		}
 
-		// An active object with a receiver of the tap, and no disabled collider in the way.
-		public static bool Clickable(GameObject go)
+		// An active object with no disabled collider in the way: a touch reaches it.
+		static bool Touchable(GameObject go)
 		{
 			if (!go.activeInHierarchy) return false;
 			Collider collider = go.GetComponents<Collider>().FirstOrDefault();
-			if (collider != null && !collider.enabled) return false;
-			return go.GetComponents<MonoBehaviour>().Any(c => c.enabled && HasMethod(c, "OnClick"));
+			return collider == null || collider.enabled;
+		}
+
+		// One a touch reaches, with a receiver of the tap.
+		public static bool Clickable(GameObject go)
+		{
+			return Touchable(go) && go.GetComponents<MonoBehaviour>().Any(c => c.enabled && HasMethod(c, "OnClick"));
 		}
 
 		// An object a click reaches, or else a button of the last OnGUI pass, by its text.

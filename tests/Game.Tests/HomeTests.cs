@@ -329,26 +329,62 @@ namespace GameTests
 			Assert.NotNull(GameObject.Find("panelMagicTouch(Clone)"));
 		}
 
+		// Buys the pet in the market and lets it loose in the room; back home.
+		static void BuyPet(int item)
+		{
+			Play.Do("send MarketCallback", "wait 1", "send ItemClick " + item, "click buttonOK", "click PanelSystemLayer(Clone)", "click buttonOK",
+				"click PanelSystemLayer(Clone)", "key Escape", "wait 1");
+		}
+
+		// The bundle of the action the pet plays (between two actions, none for the frame its next one loads).
+		static string PetAction(GameObject pet)
+		{
+			exSpriteAnimation animation = pet.GetComponent<exSpriteAnimation>();
+			for (int i = 0; i < 5 && animation.GetCurrentAnimation() == null; i++) Play.Do("wait 0.03");
+			return animation.GetCurrentAnimation().clip.name;
+		}
+
 		[Fact]
-		public void ThePetDraggedOverTheWindowLandsOnIt()
+		public void APetBoughtLivesAtHomeAndLandsWhereItIsDropped()
 		{
 			PPActor actor = Daughter(365 + 31 + 28 + 31 + 1);
-			actor.equipGameItemArray.Add(88);
+			actor.gameGold = 10000;
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
 			TapThrough();
+			// With no pet its collider is off: a touch does not reach it.
+			GameObject pet = GameObject.Find("_saoPet");
+			Vector3 start = pet.transform.localPosition;
+			Play.Do("drag _saoPet 0,0 0,400", "wait 1");
+			Assert.False(pet.collider.enabled);
+			Assert.Equal(start, pet.transform.localPosition);
 			// The spring window's petals fall.
-			Play.Do("wait 1");
 			Assert.NotEmpty(EngineLoop.SceneObjects().SelectMany(g => g.GetComponents<CherryBlossomsControl>()));
+
+			// The gray mouse bought plays its actions from their bundles and moves about on its own.
+			BuyPet(88);
+			pet = GameObject.Find("_saoPet");
+			Transform at = pet.transform;
+			start = at.localPosition;
+			Play.Do("wait 5");
+			Assert.NotEqual(start, at.localPosition);
+			Assert.StartsWith("pet_ani_00_", PetAction(pet));
+			// A second pet takes its place.
+			BuyPet(89);
+			pet = GameObject.Find("_saoPet");
+			at = pet.transform;
+			Play.Do("wait 1");
+			Assert.StartsWith("pet_ani_01_", PetAction(pet));
+			Assert.Equal(new[] { 89 }, actor.equipGameItemArray.Cast<int>());
+
 			// Lifted over the window sill (x -90..100, height 172), the pet falls onto it and runs along it.
-			Transform pet = GameObject.Find("_saoPet").transform;
-			int x = (int)pet.localPosition.x;
+			int x = (int)at.localPosition.x;
 			Play.Do("drag _saoPet 0,0 " + -x + ",0 " + -x + ",400", "wait 1");
-			Assert.Equal(172f, pet.localPosition.y);
+			Assert.Equal(172f, at.localPosition.y);
 			Play.Do("wait 3");
-			Assert.Equal(172f, pet.localPosition.y);
-			Assert.InRange(pet.localPosition.x, -90f, 100f);
+			Assert.Equal(172f, at.localPosition.y);
+			Assert.InRange(at.localPosition.x, -90f, 100f);
 		}
 
 		[Fact]
