@@ -1,4 +1,5 @@
 // The scene data of the home (DefaultScene) and its panels: what the unwritten scene and prefabs held.
+using System.Linq;
 using UnityEngine;
 
 namespace GameStart
@@ -56,14 +57,26 @@ namespace GameStart
 				market.target = prefab;
 				market.functionName = "marketCallback";
 			});
-			// The home's season window carries its script. Its pet (goPet) carries Pet_Control, which
-			// starts with the home, and its touch collider child _saoPet carries saoPet_Control, as
-			// the actor's saoActor does.
+			// The home's season window and room builders carry their scripts, which furnish the room
+			// as the home starts. Its pet (goPet) carries Pet_Control, which starts with the home,
+			// and its touch collider child _saoPet carries saoPet_Control, as the actor's saoActor does.
+			// The ring menu round the daughter has a button for each page it opens, sent to the home.
 			Entry("DefaultScene").Setup(root =>
 			{
 				DefaultScene home = root.GetComponent<DefaultScene>();
 				home.goBG_Window.AddComponent<BG_Window_Control>();
+				home.goBG_Wall.AddComponent<BG_Wall_Control>();
+				home.goBG_Funiture1.AddComponent<BG_Funiture1_Control>();
+				home.goBG_Funiture2.AddComponent<BG_Funiture2_Control>();
+				home.goBGF.AddComponent<BGF_Control>();
 				home.goPet.AddComponent<Pet_Control>()._saoPet.AddComponent<saoPet_Control>();
+				panelMenu_Control ring = home.panelMenu.GetComponent<panelMenu_Control>();
+				ring.buttonMenus = new[] { "Status", "System", "OpenHelpbook", "Social" }.Select(page =>
+				{
+					GameObject button = EngineLoop.CreateSceneObject("button" + page, ring.transform);
+					button.AddComponent<buttonMenu_Control>().targetFunctionName = page + "Callback";
+					return button;
+				}).ToArray();
 			});
 			// The sick daughter's marker (a child, which its script moves by the ear item) and the
 			// runaway's banner carry their scripts.

@@ -7,6 +7,8 @@ namespace GameStart
 	{
 		static partial void ScheduleData()
 		{
+			// The work scenes' speed button: its SpeedControl, and the button child whose SpeedButton hands the tap to it.
+			Resources.RegisterPrefab("Work/SpeedButton", prefab => prefab.AddComponent<SpeedControl>().button.gameObject.AddComponent<SpeedButton>());
 			Entry("ScheduleScene").Rule(typeof(ScheduleScene), "selectScene", EngineLoop.Empty)
 				.Rule(typeof(ScheduleSelectPageScene), "parentScene", EngineLoop.Empty)
 				.Rule(typeof(ScheduleSelectPageScene), "card", EngineLoop.Empty)

@@ -277,7 +277,7 @@ namespace GameTests
 			AtHome();
 			MainGameData game = MainGameData.Instance;
 			game.isBGMON = true;
-			Play.Do("send SystemCallback", "click checkBoxMusicOff");
+			Play.Do("click saoActor", "wait 0.1", "click buttonSystem", "click checkBoxMusicOff");
 			Assert.False(game.isBGMON);
 			Assert.True(PPMusicPlayer.Instance.audio.mute);
 			game.isBGMON = true;
@@ -291,7 +291,7 @@ namespace GameTests
 		public void HelpBookTurnsPagesAndTheBackKeyClosesItThenAsksToQuit()
 		{
 			AtHome();
-			Play.Do("send OpenHelpbookCallback");
+			Play.Do("click saoActor", "wait 0.1", "click buttonOpenHelpbook");
 			HelpbookControl book = GameObject.Find("DefaultSceneHelpBook").GetComponent<HelpbookControl>();
 			Play.Do("click buttonMenu3", "click buttonNext");
 			Assert.Equal("bg_helpbook_page_08-png", book.texturePage.material.name);
@@ -329,8 +329,8 @@ namespace GameTests
 			Assert.NotNull(GameObject.Find("panelMagicTouch(Clone)"));
 		}
 
-		// Buys the pet in the market and lets it loose in the room; back home.
-		static void BuyPet(int item)
+		// Buys the item in the market and puts it in the room; back home.
+		static void BuyForTheRoom(int item)
 		{
 			Play.Do("send MarketCallback", "wait 1", "send ItemClick " + item, "click buttonOK", "click PanelSystemLayer(Clone)", "click buttonOK",
 				"click PanelSystemLayer(Clone)", "key Escape", "wait 1");
@@ -345,10 +345,10 @@ namespace GameTests
 		}
 
 		[Fact]
-		public void APetBoughtLivesAtHomeAndLandsWhereItIsDropped()
+		public void WhatIsBoughtForTheRoomIsAtHomeAndThePetLandsWhereItIsDropped()
 		{
 			PPActor actor = Daughter(365 + 31 + 28 + 31 + 1);
-			actor.gameGold = 10000;
+			actor.gameGold = 20000;
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
@@ -363,7 +363,7 @@ namespace GameTests
 			Assert.NotEmpty(EngineLoop.SceneObjects().SelectMany(g => g.GetComponents<CherryBlossomsControl>()));
 
 			// The gray mouse bought plays its actions from their bundles and moves about on its own.
-			BuyPet(88);
+			BuyForTheRoom(88);
 			pet = GameObject.Find("_saoPet");
 			Transform at = pet.transform;
 			start = at.localPosition;
@@ -371,7 +371,7 @@ namespace GameTests
 			Assert.NotEqual(start, at.localPosition);
 			Assert.StartsWith("pet_ani_00_", PetAction(pet));
 			// A second pet takes its place.
-			BuyPet(89);
+			BuyForTheRoom(89);
 			pet = GameObject.Find("_saoPet");
 			at = pet.transform;
 			Play.Do("wait 1");
@@ -385,13 +385,21 @@ namespace GameTests
 			Play.Do("wait 3");
 			Assert.Equal(172f, at.localPosition.y);
 			Assert.InRange(at.localPosition.x, -90f, 100f);
+
+			// A frame bought for the room hangs there, on the second furniture layer.
+			BuyForTheRoom(13);
+			Assert.Contains("bg_default_13(Clone)", GameObject.Find("goBG_Funiture2").transform.Cast<Transform>().Select(t => t.name));
 		}
 
 		[Fact]
 		public void StatusTabsShowTheDaughterAndTheBackKeyGoesHome()
 		{
 			AtHome();
-			string basic = Play.Do("send StatusCallback", "wait 1", "show");
+			// The ring menu opens on a tap on the daughter and closes on the next; its buttons are reached only while it is open.
+			Assert.DoesNotContain("buttonStatus", Play.Do("show"));
+			Assert.Contains("buttonStatus", Play.Do("click saoActor", "wait 0.1", "show"));
+			Assert.DoesNotContain("buttonStatus", Play.Do("click saoActor", "wait 0.1", "show"));
+			string basic = Play.Do("click saoActor", "wait 0.1", "click buttonStatus", "wait 1", "show");
 			Assert.Contains("label: No. 1\nlabel: 나이\nlabel: 14살\nlabel: 생일\nlabel: 5월21일\nlabel: 쌍둥이자리", basic);
 			Assert.Contains("label: [000000]전투기술[-]", Play.Do("click buttonStatusFigure", "wait 1", "show"));
 			string estimation = Play.Do("click buttonStatusEstimation", "wait 1", "show");

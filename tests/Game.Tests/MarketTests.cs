@@ -237,7 +237,7 @@ namespace GameTests
 		{
 			NewGame(0);
 			Play.Load("DefaultScene");
-			Play.Do("send SocialCallback");
+			Play.Do("wait 1", "click saoActor", "wait 0.1", "click buttonSocial");
 			Assert.DoesNotContain("피망플러스외부업체경고문", Play.Do("show"));
 			Assert.Equal("openHome", PmangPlusFacade.Opened.Last());
 		}

@@ -120,6 +120,13 @@ namespace GameTests
 		[Fact]
 		public void KitchenFriedEggPaysAndRaisesHouseworkRenown()
 		{
+			// A tap on the speed button turns the work's speed 1 -> 2 -> 4 -> 1.
+			MainGameData speed = Daughter();
+			for (int i = 0; i < 10; i++) speed.AddSchedule(12, 9 - i, 10, 0);
+			Play.Load("KitchenScene");
+			Play.Do("wait 1");
+			Assert.Equal(new[] { 2f, 4f, 1f }, new[] { 1, 2, 3 }.Select(tap => { Play.Do("click button"); return speed.aniSpeed; }));
+
 			Daughter();
 			MainGameData game = RunBlocks(4, 12);
 			Assert.Equal(3000 + 5 * 9 + 5 * 4, game.actor.gameGold);
