@@ -106,7 +106,7 @@ namespace GameStart
 			// What the prefabs wired: the touch blocker of the message layer is its own collider.
 			EngineLoop.SetFieldRule(typeof(SystemLayerMgr), "touchCollider", EngineLoop.Own);
 			EngineLoop.SetFieldRule(typeof(GUIPickerView), "pickerParams", 1);
-			// Fields that point at the scene's root object, whose script takes their messages.
+			// Fields that point at the root object (the scene's, or the prefab's that holds them), whose script takes their messages.
 			foreach (var (type, field) in new[] { (typeof(saoActor_Control), "goRoot"), (typeof(Pet_Control), "goRoot"),
 				(typeof(Touch_Control), "goOwner"), (typeof(UIGalleryEvent), "target"), (typeof(UIMarketEvent), "target"),
 				(typeof(buttonMenu_Control), "goTarget"), (typeof(SpeedControl), "Target"), (typeof(SpeedButton), "Target") })

@@ -122,9 +122,15 @@ namespace UnityEngine
 		public static GameObject CreatePrefab(string name, params Type[] components)
 		{
 			GameObject go = CreateAsset(name);
-			foreach (Type t in components) go.AddComponent(t);
-			go.placeholder = false;
+			HoldOnly(go, components);
 			return go;
+		}
+
+		// Gives the prefab these components, and makes them all it holds.
+		internal static void HoldOnly(GameObject prefab, Type[] components)
+		{
+			foreach (Type t in components) prefab.AddComponent(t);
+			prefab.placeholder = false;
 		}
 
 		internal static Type FindType(string className)

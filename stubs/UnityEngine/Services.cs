@@ -148,11 +148,7 @@ namespace UnityEngine
 		// A prefab that held these components and no other: GetComponent of another gives null.
 		public static void RegisterPrefab(string path, params Type[] components)
 		{
-			RegisterPrefab(path, prefab =>
-			{
-				foreach (Type t in components) prefab.AddComponent(t);
-				prefab.placeholder = false;
-			});
+			RegisterPrefab(path, prefab => EngineLoop.HoldOnly(prefab, components));
 		}
 
 		public static Object Load(string path)
