@@ -1500,6 +1500,10 @@ public class BattleControlScene : MonoBehaviour {
 		// Neutral midpoint. The bar is snapped to centre (x 0, which is what 50% gives in
 		// updateBalanceProgress).
 		balance = 1000;
+        bingoBoard0.transform.localScale = new Vector3(1, 1, 1);
+        bingoBoard1.transform.localScale = new Vector3(1, 0, 1);
+        bingoRule0.transform.localScale = new Vector3(1, 1, 1);
+        bingoRule1.transform.localScale = new Vector3(1, 0, 1);
 		spriteLifeBar.transform.localPosition = new Vector3(0, spriteLifeBar.transform.localPosition.y, spriteLifeBar.transform.localPosition.z);
 		showWinType();
 	}
