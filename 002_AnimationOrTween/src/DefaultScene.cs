@@ -526,7 +526,8 @@ public partial class DefaultScene : MonoBehaviour
 
     /// <summary>
     /// The old status is read, the status is recomputed, and the result is compared with
-    /// lastActorStatus. When nothing changed, only a save and touch enable happen. Recovering from
+    /// lastActorStatus. When nothing changed, only a save, touch enable and clearing of
+    /// _isEventTime happen. Recovering from
     /// Sick or Out resets the status to Normal and returns early. In that case lastActorStatus is
     /// not updated and _isEventTime is not cleared.
     /// </summary>
@@ -543,6 +544,7 @@ public partial class DefaultScene : MonoBehaviour
         {
             game.Save();
             TouchEnable();
+            _isEventTime = false;
             return;
         }
 
