@@ -131,7 +131,7 @@ public class EndingCardsControl : MonoBehaviour {
 		
 		// Undoes the 180 degree turn set on the background in Run, so it is not shown mirrored
 		// once the card faces front.
-		_newCard.GetComponent<GallerySmallCard>().background.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+		_newCard.GetComponent<GallerySmallCard>().background.transform.localRotation = Quaternion.identity;
 		
 		_newCard.GetComponent<GallerySmallCard>().Ending.enabled = true;
 		_newCard.GetComponent<GallerySmallCard>().front_s.enabled = _frontEnabled;
