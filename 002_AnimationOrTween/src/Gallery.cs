@@ -105,6 +105,7 @@ public class Gallery : MonoBehaviour
 			return;
 		
 		Destroy (CurrentObject);
+		isMoving = false;
 		
 		// The offset is reset before the list is rebuilt, so the new group starts on its first
 		// page.

@@ -172,6 +172,10 @@ namespace GameTests
 			Assert.Contains("label: 사채업자", Play.Do("show"));
 			Play.Do("drag Gallery 100,300 300,300", "wait 1");
 			Assert.Equal(0, game.currentGalleryPage);
+			// A group tapped while the page still slides: that group's pages turn too.
+			Play.Do("drag Gallery 300,300 100,300", "click tabAll", "wait 1", "drag Gallery 300,300 100,300", "wait 1");
+			Assert.Equal(9, game.currentGalleryPage);
+			Play.Do("click tabMartialArts", "wait 1");
 
 			// The last card of the page, 백수: its art comes from the ending bundle; a swipe shows the next, locked.
 			Play.Do("click card(Clone)", "wait 1");
