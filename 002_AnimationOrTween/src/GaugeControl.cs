@@ -113,7 +113,7 @@ public class GaugeControl : MonoBehaviour
 					// Fill maps percent p to 8.3% + 0.834 * p of the sprite, so 0 shows 0.083 and
 					// 100 shows about 0.917.
 					spriteGaugeTotal.fillAmount = 0.083f;
-					if (currTotal > aniStartValue)
+					if (currValue >= aniStartValue)
 						spriteGaugeTotal.fillAmount = 0.01f * (8.3f + 0.834f * ((float)aniStartValue * 100 / maxValue));
 					else
 					{
