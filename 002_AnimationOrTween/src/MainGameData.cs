@@ -1544,7 +1544,7 @@ public sealed class MainGameData
 	/// </summary>
 	public float getRatioWithAbilityType(eStat abilityType)
 	{
-		float abilityRatio = 1.0f;
+		float abilityRatio = 0f;
 		// 캐릭터 성향에 따라 성장확률 증대
 		switch(new_actorCareIndex) 
 		{
