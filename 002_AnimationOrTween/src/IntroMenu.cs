@@ -37,7 +37,7 @@ public class IntroMenu : MonoBehaviour
 		
 		// Without this storage folder the game cannot continue, so the only choice offered is to
 		// quit.
-		if(Application.platform == RuntimePlatform.Android && System.IO.Directory.Exists(@"mnt/sdcard/android") == false)
+		if(Application.platform == RuntimePlatform.Android && System.IO.Directory.Exists(Application.persistentDataPath) == false)
 		{
 			string str = PPUtil.NSLocalizedString("!! 알려드립니다 !!\\n\\n게임 데이터 저장소를 찾을 수 없습니다. 게임을 진행하실 수 없습니다. 만약 PC와 USB를 통한 연결 중이라면 연결을 종료한 후 다시 게임을 실행해 주시기 바랍니다.", "경고메시지");
 			SLMgr.ShowMessage(str, "QuitCallback");

@@ -102,9 +102,9 @@ public class PPGlobalEventMgr: MonoBehaviour
 		{
 			if( Application.platform == RuntimePlatform.Android )
 			{
-				// The path has no leading slash, so it is resolved against the current working
-				// directory.
-				if(System.IO.Directory.Exists("mnt/sdcard/android") == false)
+				// The data path is taken from the platform, so it does not depend on the working
+				// directory or on where storage is mounted.
+				if(System.IO.Directory.Exists(Application.persistentDataPath) == false)
 				{
 					// 데이터가 없습니다.
 					checkSLMgr();

@@ -11,10 +11,6 @@ public static class AndroidDevice
 	public const string PackageName = "com.example.daughtergame";
 	public const int VersionCode = 1;
 
-	// The storage card as IntroMenu.cs and PPGlobalEventMgr.cs test for it: the relative path
-	// "mnt/sdcard/android", which System.IO resolves against the working directory.
-	public const string SdcardFolder = "mnt/sdcard/android";
-
 	// Called once by the start program before the first scene. A test may call it again for a
 	// fresh device: answers not yet delivered are dropped and the billing switch is cleared (the
 	// portal's member, its achievements and the game's link to it stay, as a server keeps them).
@@ -38,11 +34,9 @@ public static class AndroidDevice
 		}
 	}
 
-	// The storage card: the folder the game tests for (under the working directory) and the
-	// same folder under the device's own storage.
+	// The storage card: a folder under the device's own storage.
 	public static string MountStorage()
 	{
-		Directory.CreateDirectory(Path.GetFullPath(SdcardFolder));
 		string card = Path.Combine(StorageRoot, "mnt", "sdcard", "android");
 		Directory.CreateDirectory(card);
 		return card;
