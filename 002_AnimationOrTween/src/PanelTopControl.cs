@@ -123,11 +123,12 @@ public class PanelTopControl : MonoBehaviour {
 			}
 		}
 
-		// This stays false whenever the schedule is unchanged this frame, which matters only for
+		// This is true only while a schedule layout is shown, which matters only for
 		// the status icon below when the status changes too.
 		bool isExistScheduleLayout = false;
 		if (MainGameData.Instance.lastScheduleItem.itemIndex == 0)
 		{
+			lastSchedule = eSchedule._End;
 			spriteScheduleIcon.enabled = false;
 			spriteScheduleGradeIcon.enabled = false;
 			spriteScheduleNameBG.enabled = false;
@@ -136,6 +137,7 @@ public class PanelTopControl : MonoBehaviour {
 		else
 		{
 			eSchedule currentSchedule = (eSchedule)MainGameData.Instance.lastScheduleItem.itemIndex;
+			isExistScheduleLayout = spriteScheduleIcon.enabled;
 			if (currentSchedule != lastSchedule)
 			{
 				lastSchedule = currentSchedule;
