@@ -194,6 +194,10 @@ public class Pet_Control : MonoBehaviour
         mPetTrans.localPosition = new Vector3(50, g_petLocationY, -200);
 
         _petNextPosition = new Vector3(mPetTrans.localPosition.x, mPetTrans.localPosition.y, mPetTrans.localPosition.z);
+        if (_petShadowSprite != null)
+        {
+            Destroy(_petShadowSprite);
+        }
         _petShadowSprite = PPUtil.AddPrefabsObject((GameObject)Resources.Load("Common/bg_actor_shadow_00"), this.gameObject.transform, new Vector3(mPetTrans.localPosition.x, mPetTrans.localPosition.y, mPetTrans.localPosition.z + 0.1f), new Vector3(scale, scale, 1f));
         _petFullRunningCount = 0;
 
@@ -610,14 +614,14 @@ public class Pet_Control : MonoBehaviour
         //드랍중이면..
         if (g_petStatus == PET_STATUS__TOUCH_END)
         {
-            // Landing: the pet is snapped onto the surface and then does a full sprint of 3 plus a
-            // random number of legs. The target is reset to the current spot so DoPetAction's
+            // Landing: the pet is snapped onto the surface, and a cat then does a full sprint of 3
+            // plus a random number of legs. The target is reset to the current spot so DoPetAction's
             // guard lets it run.
             if (mPetTrans.localPosition.y <= g_petLocationY) //드랍이 종료됨..
             {
                 g_petStatus = PET_STATUS__NORMAL;
                 mPetTrans.localPosition = new Vector3(mPetTrans.localPosition.x, g_petLocationY, mPetTrans.localPosition.z);
-                _petFullRunningCount = 3 + PPUtil.GetRandom(0, 3);
+                _petFullRunningCount = _petType == ePET_TYPE.CAT ? 3 + PPUtil.GetRandom(0, 3) : 0;
                 _petNextPosition = new Vector3(this.mPetTrans.localPosition.x, this.mPetTrans.localPosition.y, this.mPetTrans.localPosition.z);
                 DoPetAction();
             }
