@@ -590,8 +590,8 @@ public class RestScene : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Polls every frame until the rest animation bundle leaves LOADING; a failed download still
-	/// proceeds into firstTimeCallback2 with whatever asset the handle holds.
+	/// Polls every frame until the rest animation bundle leaves LOADING; without an asset the days
+	/// still run, but no rest animation is played.
 	/// </summary>
 	IEnumerator LoadBundle()
 	{
@@ -603,6 +603,12 @@ public class RestScene : MonoBehaviour
 		while( _bundleHandleAni.state ==  BundleDownloadState.InProgress )
 		{
 			yield return new WaitForEndOfFrame();
+		}
+
+		if( _bundleHandleAni.asset == null )
+		{
+			doRest( false );
+			yield break;
 		}
 
 		firstTimeCallback2();
