@@ -23,6 +23,9 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 	private MainGameData game;
 	
 	private Vector3	posTemp;
+	// 스케쥴 명칭 라벨의 원래 스케일..
+	private Vector3 nameBaseScale;
+	private bool nameBaseScaleSaved = false;
 	// Use this for initialization
 	void Start () {
 		game = MainGameData.Instance;
@@ -108,6 +111,11 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 
 		// 스케쥴 명칭의 크기를 미세하게 조정해 본다... 
 		// 9자 이상이면 XY스케일 , / 8자 이상은 X축 스케일 감소..
+		if(!nameBaseScaleSaved){
+			nameBaseScale = this.txtName.transform.localScale;
+			nameBaseScaleSaved = true;
+		}
+		this.txtName.transform.localScale = nameBaseScale;
 		if(localName.Length >= 8){
 			// 8자 이상이면 X축만 강제로 감소시켜본다..
 			this.txtName.transform.localScale = 
