@@ -1090,7 +1090,7 @@ public class ScheduleScene : MonoBehaviour {
 	}
 
 	void OnClickCalendarIcon() {
-		if(AddScheduleIconEventCount > 0)
+		if(AddScheduleIconEventCount > 0 || !_canSelectScheduleIcon)
 			return;
 		
 		int startIndex = -1;

@@ -69,6 +69,9 @@ namespace GameTests
 			Assert.Contains("label: 기본 성공확률", Play.Do("press btnImage#7 1.5", "show"));
 			Play.Do("press btnImage#7 0.2", "wait 2");
 			Assert.Equal(Enumerable.Repeat(15, 10), Queue());
+			// With the page open again, a tap on the calendar takes nothing back.
+			Play.Do("click Icon5", "wait 1");
+			Assert.Equal(Enumerable.Repeat(15, 10), Queue());
 			Assert.Equal(7, game.gameScheduleArray.Cast<CScheduleItem>().Last().gold);
 			Play.Do("click Schedule_Button_ScheduleExec(Clone)", "wait 1");
 			Assert.Equal("ScheduleScene", Application.loadedLevelName);
