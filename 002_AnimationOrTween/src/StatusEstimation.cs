@@ -166,7 +166,7 @@ public class StatusEstimation : MonoBehaviour {
 			string needGrade1 = temp.goalNeedGrade1;
 			PPUtil.AddLabel_SD(gameObjectsForRefresh.transform, needGrade1,new Vector2(178, 391), new Vector2(0.5f,0.5f), 12);
 
-			GameObject labelGoalNeed1 = PPUtil.AddLabel_SD(gameObjectsForRefresh.transform, temp.goalNeedMemo1,new Vector2(220, 381), new Vector2(0.5f,1), 12);
+			GameObject labelGoalNeed1 = PPUtil.AddLabel_SD(gameObjectsForRefresh.transform, temp.goalNeedMemo1,new Vector2(178, 381), new Vector2(0.5f,1), 12);
 			labelGoalNeed1.GetComponent<UILabel>().lineWidth = 320;
 			labelGoalNeed1.GetComponent<UILabel>().multiLine = true;
 			// With two side-by-side conditions, a first memo line of 9 or more characters is
