@@ -1,4 +1,4 @@
-// The market scene's data (issue 10): its tab buttons, which Market finds by name or holds, and
+// The market scene's data: its tab buttons, which Market finds by name or holds, and
 // what its item icon prefabs hold.
 using System.Linq;
 using UnityEngine;

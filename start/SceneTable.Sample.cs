@@ -1,4 +1,4 @@
-// The sample and test scenes' data (issue 12): what their scenes held that the code needs.
+// The sample and test scenes' data: what their scenes held that the code needs.
 using UnityEngine;
 
 namespace GameStart

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GameTests
 {
-	// The battles (issue 9): the arena, the festival and the rival's duel, and the duel's rules.
+	// The battles: the arena, the festival and the rival's duel, and the duel's rules.
 	public class BattleTests
 	{
 		const int April = 2 * 365 + 91, October = 2 * 365 + 274;

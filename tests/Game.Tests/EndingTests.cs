@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GameTests
 {
-	// The ending at eighteen and the gallery of endings (issue 11).
+	// The ending at eighteen and the gallery of endings.
 	public class EndingTests
 	{
 		// A daughter of game year 6 (age 18) with these stats (the rest 40), as her save would hold her.

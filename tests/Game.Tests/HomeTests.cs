@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-	// The home scene (DefaultScene) and its panels (issue 7).
+	// The home scene (DefaultScene) and its panels.
 	public class HomeTests
 	{
 		// A daughter as a saved game holds her: name 하나, born 5/21, every stat 40, on that day.

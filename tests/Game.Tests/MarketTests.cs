@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-	// The market, the inventory, paid items and the portal (issue 10).
+	// The market, the inventory, paid items and the portal.
 	public class MarketTests
 	{
 		// A saved daughter of 15 on 1 March with that much gold and those items, tutorials done, the

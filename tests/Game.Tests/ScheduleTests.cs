@@ -5,7 +5,7 @@ using Xunit;
 
 namespace GameTests
 {
-	// Making a month's schedule and running it through every work scene (issue 8).
+	// Making a month's schedule and running it through every work scene.
 	public class ScheduleTests
 	{
 		// What the screen showed on the way, one show a tap.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace GameTests
 {
-	// Start-up, the main menu, a new daughter and continue (issue 6).
+	// Start-up, the main menu, a new daughter and continue.
 	public class StartUpTests
 	{
 		[Fact]
