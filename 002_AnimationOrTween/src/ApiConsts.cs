@@ -119,7 +119,7 @@ internal static class Constants
 	// Face indexes that Ending.cs passes to SystemLayerMgr.ShowTalk (sprite "NN"; a negative index
 	// hides the portrait, -2 the window's background too).
 	public const int eMaleButlerCharacter = 14;		// the butler, 14 in every other talk
-	public const int eBossCharacter = 15;			// the plain face, as the doorbell's 15 in DefaultScene.5.cs
+	public const int eBossCharacter = 15;			// the plain face, as the doorbell's 15 in DefaultScene.Events.cs
 	public const int eNewsBoyCharacter = 15;
 	public const int eTextNoCharacter = -1;			// narration: no portrait
 	public const int eLetterCharacter = -2;			// the letter page shows behind: no window background
