@@ -139,15 +139,15 @@ public class PPActor
 
     public int GetClearEndingCount()
     {
-        int num = 0;
+        int clearCount = 0;
         for (int i = 0; i < endingFlags.Length; i++)
         {
             if (endingFlags[i] == 1)
             {
-                num++;
+                clearCount++;
             }
         }
-        return num;
+        return clearCount;
     }
 
     public bool LoadGlobal()
@@ -475,16 +475,16 @@ public class PPActor
     {
         // The value includes equipment bonuses, is truncated toward zero, and is then clamped to
         // 0..999.
-        int num = (int)GetRealAbility(statType);
-        if (num < 0)
+        int ability = (int)GetRealAbility(statType);
+        if (ability < 0)
         {
-            num = 0;
+            ability = 0;
         }
-        if (num > 999)
+        if (ability > 999)
         {
-            num = 999;
+            ability = 999;
         }
-        return num;
+        return ability;
     }
 
     public void SetAbility(eStat statType, float updateValue)
@@ -492,8 +492,8 @@ public class PPActor
         // The stored base is kept within 0..999. updateValue is rewritten so the schedule results
         // get the change that was actually applied. For example, a base of 990 plus 20 is stored
         // as 999 and logged as +9.
-        float num = gameAbilitys[(int)statType] + updateValue;
-        if (num < 0f)
+        float newAbility = gameAbilitys[(int)statType] + updateValue;
+        if (newAbility < 0f)
         {
             if (gameAbilitys[(int)statType] > 0f)
             {
@@ -503,9 +503,9 @@ public class PPActor
             {
                 updateValue = 0f;
             }
-            num = 0f;
+            newAbility = 0f;
         }
-        if (num > 999f)
+        if (newAbility > 999f)
         {
             if (gameAbilitys[(int)statType] < 999f)
             {
@@ -516,16 +516,16 @@ public class PPActor
                 updateValue = 0f;
             }
             updateValue = 999f - gameAbilitys[(int)statType];
-            num = 999f;
+            newAbility = 999f;
         }
-        gameAbilitys[(int)statType] = num;
+        gameAbilitys[(int)statType] = newAbility;
         UpdateDayScheduleResultArray(statType, updateValue);
         Debug.Log(string.Format("setAbilityWithType : {0}({1})", statType, updateValue));
     }
 
     public int GetEquipItemAbility(eStat statType)
     {
-        int num = 0;
+        int itemBonus = 0;
         // Entries are item indexes into MainGameData.Instance.gameItemArray. Each one is unboxed
         // as int, so the list must hold only ints.
         foreach (int equipedItemIndex in equipGameItemArray)
@@ -535,14 +535,14 @@ public class PPActor
             // same stat.
             if (cGameItem.itemAbilityType0 == (int)statType)
             {
-                num += cGameItem.itemAbilityValue0;
+                itemBonus += cGameItem.itemAbilityValue0;
             }
             else if (cGameItem.itemAbilityType1 == (int)statType)
             {
-                num += cGameItem.itemAbilityValue1;
+                itemBonus += cGameItem.itemAbilityValue1;
             }
         }
-        return num;
+        return itemBonus;
     }
 
     public float GetRealAbility(eStat statType)
@@ -598,20 +598,20 @@ public class PPActor
 
     public void RemoveAnItemInOwnItemArray(int removeItemIndex)
     {
-        int num = -1;
+        int foundIndex = -1;
         for (int i = 0; i < ownGameItemArray.Count; i++)
         {
             // Only the first matching entry is removed, so one duplicate is dropped per call. An
             // index that is not found is ignored.
             if ((int)ownGameItemArray[i] == removeItemIndex)
             {
-                num = i;
+                foundIndex = i;
                 break;
             }
         }
-        if (num > -1)
+        if (foundIndex > -1)
         {
-            ownGameItemArray.RemoveAt(num);
+            ownGameItemArray.RemoveAt(foundIndex);
         }
     }
 
@@ -674,7 +674,7 @@ public class PPActor
     public string GetNormalActionFileName(int actorType, int actionType, ref int positionY, ref int frameCount)
     {
         string result = string.Empty;
-        int num = 0;
+        int clothIndex = 0;
         // Type 1 shows the worn cloth only if its age limit is under 15. Type 0 needs under 17.
         // Type 2 always shows it. Otherwise clothing index 0 is used.
         if (actorType == 1)
@@ -684,11 +684,11 @@ public class PPActor
             CGameItem equipedItem = GetEquipedItem(ePPItemType.Cloth);
             if (equipedItem != null && equipedItem.itemAgeLimit < 15)
             {
-                num = equipedItem.itemIndex;
+                clothIndex = equipedItem.itemIndex;
             }
             else
             {
-                num = 0;
+                clothIndex = 0;
             }
         }
         else if (actorType == 2)
@@ -698,11 +698,11 @@ public class PPActor
             CGameItem equipedItem = GetEquipedItem(ePPItemType.Cloth);
             if (equipedItem != null)
             {
-                num = equipedItem.itemIndex;
+                clothIndex = equipedItem.itemIndex;
             }
             else
             {
-                num = 0;
+                clothIndex = 0;
             }
         }
         else
@@ -712,32 +712,32 @@ public class PPActor
             CGameItem equipedItem = GetEquipedItem(ePPItemType.Cloth);
             if (equipedItem != null && equipedItem.itemAgeLimit < 17)
             {
-                num = equipedItem.itemIndex;
+                clothIndex = equipedItem.itemIndex;
             }
             else
             {
-                num = 0;
+                clothIndex = 0;
             }
         }
         // Several clothing indexes share one animation set, so they are mapped to a single index
         // before the name is built.
-        if (num != 0)
+        if (clothIndex != 0)
         {
-            switch (num)
+            switch (clothIndex)
             {
                 case 119:
                 case 120:
-                    num = 94;
+                    clothIndex = 94;
                     break;
                 case 121:
                 case 122:
                 case 123:
-                    num = 95;
+                    clothIndex = 95;
                     break;
                 case 124:
                 case 125:
                 case 126:
-                    num = 96;
+                    clothIndex = 96;
                     break;
                 case 134:
                 case 135:
@@ -745,12 +745,12 @@ public class PPActor
                 case 137:
                 case 138:
                 case 139:
-                    num = 133;
+                    clothIndex = 133;
                     break;
             }
         }
         // For example, type 0, item 95 and action 3 give "actor_default_00_95_03".
-        result = string.Format("actor_default_{0:d2}_{1:d2}_{2:d2}", actorType, num, actionType);
+        result = string.Format("actor_default_{0:d2}_{1:d2}_{2:d2}", actorType, clothIndex, actionType);
         frameCount = 24;
         return result;
     }

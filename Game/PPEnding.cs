@@ -904,34 +904,34 @@ public class PPEnding
     public static string GetEndingGradeString(PPActor actor)
     {
         string text = string.Empty;
-        int num = actor.GetAbility(eStat.aMartialArtsAssessment);
-        int num2 = actor.GetAbility(eStat.aHouseworkAssessment);
-        int num3 = actor.GetAbility(eStat.aSocialityAssessment);
-        int num4 = actor.GetAbility(eStat.aArtsAssessment);
+        int martialArtsScore = actor.GetAbility(eStat.aMartialArtsAssessment);
+        int houseworkScore = actor.GetAbility(eStat.aHouseworkAssessment);
+        int socialityScore = actor.GetAbility(eStat.aSocialityAssessment);
+        int artsScore = actor.GetAbility(eStat.aArtsAssessment);
         // A character counts as balanced only when every one of the six pairs of scores lies
         // within 50 of each other. Example: scores of 400, 390, 385 and 420 are balanced and all
         // exceed 380 but not 420, so the label is the A label of the balanced set.
-        if (Mathf.Abs(num - num2) <= 50 && Mathf.Abs(num - num3) <= 50 && Mathf.Abs(num - num4) <= 50 && Mathf.Abs(num2 - num3) <= 50 && Mathf.Abs(num2 - num4) <= 50 && Mathf.Abs(num3 - num4) <= 50)
+        if (Mathf.Abs(martialArtsScore - houseworkScore) <= 50 && Mathf.Abs(martialArtsScore - socialityScore) <= 50 && Mathf.Abs(martialArtsScore - artsScore) <= 50 && Mathf.Abs(houseworkScore - socialityScore) <= 50 && Mathf.Abs(houseworkScore - artsScore) <= 50 && Mathf.Abs(socialityScore - artsScore) <= 50)
         {
             // The cut points are strict. A score of exactly 420 falls to the next band, and so do
             // 380, 310 and 210.
-            if (num > 420 && num2 > 420 && num3 > 420 && num4 > 420)
+            if (martialArtsScore > 420 && houseworkScore > 420 && socialityScore > 420 && artsScore > 420)
             {
                 text = PPUtil.NSLocalizedString("종합S", string.Empty);
             }
-            else if (num > 380 && num2 > 380 && num3 > 380 && num4 > 380)
+            else if (martialArtsScore > 380 && houseworkScore > 380 && socialityScore > 380 && artsScore > 380)
             {
                 text = PPUtil.NSLocalizedString("종합A", string.Empty);
             }
-            else if (num > 310 && num2 > 310 && num3 > 310 && num4 > 310)
+            else if (martialArtsScore > 310 && houseworkScore > 310 && socialityScore > 310 && artsScore > 310)
             {
                 text = PPUtil.NSLocalizedString("종합B", string.Empty);
             }
-            else if (num > 210 && num2 > 210 && num3 > 210 && num4 > 210)
+            else if (martialArtsScore > 210 && houseworkScore > 210 && socialityScore > 210 && artsScore > 210)
             {
                 text = PPUtil.NSLocalizedString("종합C", string.Empty);
             }
-            else if (num > 0 && num2 > 0 && num3 > 0 && num4 > 0)
+            else if (martialArtsScore > 0 && houseworkScore > 0 && socialityScore > 0 && artsScore > 0)
             {
                 text = PPUtil.NSLocalizedString("종합D", string.Empty);
             }
@@ -942,21 +942,21 @@ public class PPEnding
                 text = PPUtil.NSLocalizedString("종종D", string.Empty);
             }
         }
-        else if (num >= num2 && num >= num3 && num >= num4)
+        else if (martialArtsScore >= houseworkScore && martialArtsScore >= socialityScore && martialArtsScore >= artsScore)
         {
-            if (num > 420)
+            if (martialArtsScore > 420)
             {
                 text = PPUtil.NSLocalizedString("무예S", string.Empty);
             }
-            else if (num > 380)
+            else if (martialArtsScore > 380)
             {
                 text = PPUtil.NSLocalizedString("무예A", string.Empty);
             }
-            else if (num > 310)
+            else if (martialArtsScore > 310)
             {
                 text = PPUtil.NSLocalizedString("무예B", string.Empty);
             }
-            else if (num > 210)
+            else if (martialArtsScore > 210)
             {
                 text = PPUtil.NSLocalizedString("무예C", string.Empty);
             }
@@ -965,21 +965,21 @@ public class PPEnding
                 text = PPUtil.NSLocalizedString("무예D", string.Empty);
             }
         }
-        else if (num4 >= num && num4 >= num2 && num4 >= num3)
+        else if (artsScore >= martialArtsScore && artsScore >= houseworkScore && artsScore >= socialityScore)
         {
-            if (num4 > 420)
+            if (artsScore > 420)
             {
                 text = PPUtil.NSLocalizedString("예술S", string.Empty);
             }
-            else if (num4 > 380)
+            else if (artsScore > 380)
             {
                 text = PPUtil.NSLocalizedString("예술A", string.Empty);
             }
-            else if (num4 > 310)
+            else if (artsScore > 310)
             {
                 text = PPUtil.NSLocalizedString("예술B", string.Empty);
             }
-            else if (num4 > 210)
+            else if (artsScore > 210)
             {
                 text = PPUtil.NSLocalizedString("예술C", string.Empty);
             }
@@ -988,21 +988,21 @@ public class PPEnding
                 text = PPUtil.NSLocalizedString("예술D", string.Empty);
             }
         }
-        else if (num3 >= num && num3 >= num2 && num3 >= num4)
+        else if (socialityScore >= martialArtsScore && socialityScore >= houseworkScore && socialityScore >= artsScore)
         {
-            if (num3 > 420)
+            if (socialityScore > 420)
             {
                 text = PPUtil.NSLocalizedString("사교S", string.Empty);
             }
-            else if (num3 > 380)
+            else if (socialityScore > 380)
             {
                 text = PPUtil.NSLocalizedString("사교A", string.Empty);
             }
-            else if (num3 > 310)
+            else if (socialityScore > 310)
             {
                 text = PPUtil.NSLocalizedString("사교B", string.Empty);
             }
-            else if (num3 > 210)
+            else if (socialityScore > 210)
             {
                 text = PPUtil.NSLocalizedString("사교C", string.Empty);
             }
@@ -1011,21 +1011,21 @@ public class PPEnding
                 text = PPUtil.NSLocalizedString("사교D", string.Empty);
             }
         }
-        else if (num2 >= num && num2 >= num3 && num2 >= num4)
+        else if (houseworkScore >= martialArtsScore && houseworkScore >= socialityScore && houseworkScore >= artsScore)
         {
-            if (num2 > 420)
+            if (houseworkScore > 420)
             {
                 text = PPUtil.NSLocalizedString("가사S", string.Empty);
             }
-            else if (num2 > 380)
+            else if (houseworkScore > 380)
             {
                 text = PPUtil.NSLocalizedString("가사A", string.Empty);
             }
-            else if (num2 > 310)
+            else if (houseworkScore > 310)
             {
                 text = PPUtil.NSLocalizedString("가사B", string.Empty);
             }
-            else if (num2 > 210)
+            else if (houseworkScore > 210)
             {
                 text = PPUtil.NSLocalizedString("가사C", string.Empty);
             }
@@ -1049,48 +1049,48 @@ public class PPEnding
     /// </summary>
     public static void UpdateEndingGrade(PPActor actor, ref int totalGrade, ref int martialartsGrade, ref int houseworkGrade, ref int socialityGrade, ref int artsGrade)
     {
-        int num = actor.GetAbility(eStat.aMartialArtsAssessment);
-        int num2 = actor.GetAbility(eStat.aHouseworkAssessment);
-        int num3 = actor.GetAbility(eStat.aSocialityAssessment);
-        int num4 = actor.GetAbility(eStat.aArtsAssessment);
-        if (Mathf.Abs(num - num2) <= 50 && Mathf.Abs(num - num3) <= 50 && Mathf.Abs(num - num4) <= 50 && Mathf.Abs(num2 - num3) <= 50 && Mathf.Abs(num2 - num4) <= 50 && Mathf.Abs(num3 - num4) <= 50)
+        int martialArtsScore = actor.GetAbility(eStat.aMartialArtsAssessment);
+        int houseworkScore = actor.GetAbility(eStat.aHouseworkAssessment);
+        int socialityScore = actor.GetAbility(eStat.aSocialityAssessment);
+        int artsScore = actor.GetAbility(eStat.aArtsAssessment);
+        if (Mathf.Abs(martialArtsScore - houseworkScore) <= 50 && Mathf.Abs(martialArtsScore - socialityScore) <= 50 && Mathf.Abs(martialArtsScore - artsScore) <= 50 && Mathf.Abs(houseworkScore - socialityScore) <= 50 && Mathf.Abs(houseworkScore - artsScore) <= 50 && Mathf.Abs(socialityScore - artsScore) <= 50)
         {
-            if (num > 420 && num2 > 420 && num3 > 420 && num4 > 420)
+            if (martialArtsScore > 420 && houseworkScore > 420 && socialityScore > 420 && artsScore > 420)
             {
                 totalGrade = 1;
             }
-            else if (num > 380 && num2 > 380 && num3 > 380 && num4 > 380)
+            else if (martialArtsScore > 380 && houseworkScore > 380 && socialityScore > 380 && artsScore > 380)
             {
                 totalGrade = 2;
             }
-            else if (num > 310 && num2 > 310 && num3 > 310 && num4 > 310)
+            else if (martialArtsScore > 310 && houseworkScore > 310 && socialityScore > 310 && artsScore > 310)
             {
                 totalGrade = 3;
             }
-            else if (num > 210 && num2 > 210 && num3 > 210 && num4 > 210)
+            else if (martialArtsScore > 210 && houseworkScore > 210 && socialityScore > 210 && artsScore > 210)
             {
                 totalGrade = 4;
             }
-            else if (num > 0 && num2 > 0 && num3 > 0 && num4 > 0)
+            else if (martialArtsScore > 0 && houseworkScore > 0 && socialityScore > 0 && artsScore > 0)
             {
                 totalGrade = 5;
             }
         }
-        else if (num >= num2 && num >= num3 && num >= num4)
+        else if (martialArtsScore >= houseworkScore && martialArtsScore >= socialityScore && martialArtsScore >= artsScore)
         {
-            if (num > 420)
+            if (martialArtsScore > 420)
             {
                 martialartsGrade = 1;
             }
-            else if (num > 380)
+            else if (martialArtsScore > 380)
             {
                 martialartsGrade = 2;
             }
-            else if (num > 310)
+            else if (martialArtsScore > 310)
             {
                 martialartsGrade = 3;
             }
-            else if (num > 210)
+            else if (martialArtsScore > 210)
             {
                 martialartsGrade = 4;
             }
@@ -1099,21 +1099,21 @@ public class PPEnding
                 martialartsGrade = 5;
             }
         }
-        else if (num4 >= num && num4 >= num2 && num4 >= num3)
+        else if (artsScore >= martialArtsScore && artsScore >= houseworkScore && artsScore >= socialityScore)
         {
-            if (num4 > 420)
+            if (artsScore > 420)
             {
                 artsGrade = 1;
             }
-            else if (num4 > 380)
+            else if (artsScore > 380)
             {
                 artsGrade = 2;
             }
-            else if (num4 > 310)
+            else if (artsScore > 310)
             {
                 artsGrade = 3;
             }
-            else if (num4 > 210)
+            else if (artsScore > 210)
             {
                 artsGrade = 4;
             }
@@ -1122,21 +1122,21 @@ public class PPEnding
                 artsGrade = 5;
             }
         }
-        else if (num3 >= num && num3 >= num2 && num3 >= num4)
+        else if (socialityScore >= martialArtsScore && socialityScore >= houseworkScore && socialityScore >= artsScore)
         {
-            if (num3 > 420)
+            if (socialityScore > 420)
             {
                 socialityGrade = 1;
             }
-            else if (num3 > 380)
+            else if (socialityScore > 380)
             {
                 socialityGrade = 2;
             }
-            else if (num3 > 310)
+            else if (socialityScore > 310)
             {
                 socialityGrade = 3;
             }
-            else if (num3 > 210)
+            else if (socialityScore > 210)
             {
                 socialityGrade = 4;
             }
@@ -1145,21 +1145,21 @@ public class PPEnding
                 socialityGrade = 5;
             }
         }
-        else if (num2 >= num && num2 >= num3 && num2 >= num4)
+        else if (houseworkScore >= martialArtsScore && houseworkScore >= socialityScore && houseworkScore >= artsScore)
         {
-            if (num2 > 420)
+            if (houseworkScore > 420)
             {
                 houseworkGrade = 1;
             }
-            else if (num2 > 380)
+            else if (houseworkScore > 380)
             {
                 houseworkGrade = 2;
             }
-            else if (num2 > 310)
+            else if (houseworkScore > 310)
             {
                 houseworkGrade = 3;
             }
-            else if (num2 > 210)
+            else if (houseworkScore > 210)
             {
                 houseworkGrade = 4;
             }
@@ -1270,307 +1270,306 @@ public class PPEnding
     /// </summary>
     public static int GetCurrentEndingIndex(PPActor actor, bool isCheckRuby, bool isUseRuby)
     {
-        int num = -1;
+        int endingIndex = -1;
         // 6 means "not graded". UpdateEndingGrade writes only one of these, so any test such as
-        // "num3 <= 5" fails for the categories that were not written. The order of the arguments
-        // is total, martial arts, housework, sociality, arts.
-        int num2 = 6;
-        int num3 = 6;
-        int num4 = 6;
-        int num5 = 6;
-        int num6 = 6;
-        PPEnding.UpdateEndingGrade(actor, ref num2, ref num3, ref num4, ref num5, ref num6);
+        // "martialArtsGrade <= 5" fails for the categories that were not written.
+        int totalGrade = 6;
+        int martialArtsGrade = 6;
+        int houseworkGrade = 6;
+        int socialityGrade = 6;
+        int artsGrade = 6;
+        PPEnding.UpdateEndingGrade(actor, ref totalGrade, ref martialArtsGrade, ref houseworkGrade, ref socialityGrade, ref artsGrade);
         // Total masterly for each workplace, taken from the sum of its three schedules. These sums
         // drive the work endings from 37 to 48.
-        int num7 = actor.GetMasterly(eSchedule.tiHouseWatering) + actor.GetMasterly(eSchedule.tiHouseClean) + actor.GetMasterly(eSchedule.tiHouseKnit);
-        int num8 = actor.GetMasterly(eSchedule.tiFarmWatering) + actor.GetMasterly(eSchedule.tiFarmMilking) + actor.GetMasterly(eSchedule.tiFarmHarvest);
-        int num9 = actor.GetMasterly(eSchedule.tiCareFrog) + actor.GetMasterly(eSchedule.tiCareDog) + actor.GetMasterly(eSchedule.tiCareTiger);
-        int num10 = actor.GetMasterly(eSchedule.tiEduElementary) + actor.GetMasterly(eSchedule.tiEduMiddle) + actor.GetMasterly(eSchedule.tiEduHigh);
-        int num11 = actor.GetMasterly(eSchedule.tiCookFriedEgg) + actor.GetMasterly(eSchedule.tiCookCurry) + actor.GetMasterly(eSchedule.tiCookBeef);
-        int num12 = actor.GetMasterly(eSchedule.tiBarClean) + actor.GetMasterly(eSchedule.tiBarDance) + actor.GetMasterly(eSchedule.tiBarServing);
+        int houseMasterly = actor.GetMasterly(eSchedule.tiHouseWatering) + actor.GetMasterly(eSchedule.tiHouseClean) + actor.GetMasterly(eSchedule.tiHouseKnit);
+        int farmMasterly = actor.GetMasterly(eSchedule.tiFarmWatering) + actor.GetMasterly(eSchedule.tiFarmMilking) + actor.GetMasterly(eSchedule.tiFarmHarvest);
+        int careMasterly = actor.GetMasterly(eSchedule.tiCareFrog) + actor.GetMasterly(eSchedule.tiCareDog) + actor.GetMasterly(eSchedule.tiCareTiger);
+        int educationMasterly = actor.GetMasterly(eSchedule.tiEduElementary) + actor.GetMasterly(eSchedule.tiEduMiddle) + actor.GetMasterly(eSchedule.tiEduHigh);
+        int cookMasterly = actor.GetMasterly(eSchedule.tiCookFriedEgg) + actor.GetMasterly(eSchedule.tiCookCurry) + actor.GetMasterly(eSchedule.tiCookBeef);
+        int barMasterly = actor.GetMasterly(eSchedule.tiBarClean) + actor.GetMasterly(eSchedule.tiBarDance) + actor.GetMasterly(eSchedule.tiBarServing);
         // Ending 63 asks for everything ending 0 asks for and more, so it has to be tested first.
         // Otherwise ending 0 would always take it.
-        if (num2 == 1 && actor.GetAbility(eStat.aGrace) >= 500 && actor.GetAbility(eStat.aIntelligent) >= 600 && actor.GetAbility(eStat.aMorality) >= 999 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 63))
+        if (totalGrade == 1 && actor.GetAbility(eStat.aGrace) >= 500 && actor.GetAbility(eStat.aIntelligent) >= 600 && actor.GetAbility(eStat.aMorality) >= 999 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 63))
         {
-            num = 63;
+            endingIndex = 63;
         }
-        else if (num2 == 1 && actor.GetAbility(eStat.aGrace) >= 500 && actor.GetAbility(eStat.aMorality) >= 400 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 0))
+        else if (totalGrade == 1 && actor.GetAbility(eStat.aGrace) >= 500 && actor.GetAbility(eStat.aMorality) >= 400 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 0))
         {
-            num = 0;
+            endingIndex = 0;
         }
-        else if (num2 == 1 && actor.GetAbility(eStat.aGrace) >= 400 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 1))
+        else if (totalGrade == 1 && actor.GetAbility(eStat.aGrace) >= 400 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 1))
         {
-            num = 1;
+            endingIndex = 1;
         }
-        else if (num2 <= 2 && actor.GetAbility(eStat.aIntelligent) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 2))
+        else if (totalGrade <= 2 && actor.GetAbility(eStat.aIntelligent) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 2))
         {
-            num = 2;
+            endingIndex = 2;
         }
-        else if (num2 <= 2 && actor.GetAbility(eStat.aSensitivity) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 52))
+        else if (totalGrade <= 2 && actor.GetAbility(eStat.aSensitivity) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 52))
         {
-            num = 52;
+            endingIndex = 52;
         }
-        else if (num2 <= 2 && actor.GetAbility(eStat.aManners) >= 500 && actor.GetAbility(eStat.aGrace) >= 400 && actor.GetEventCount(eEventType.Pendant) >= 3 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 57))
+        else if (totalGrade <= 2 && actor.GetAbility(eStat.aManners) >= 500 && actor.GetAbility(eStat.aGrace) >= 400 && actor.GetEventCount(eEventType.Pendant) >= 3 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 57))
         {
-            num = 57;
+            endingIndex = 57;
         }
-        else if (num2 <= 2 && actor.GetAbility(eStat.aConversation) >= 600 && actor.GetAbility(eStat.aCharm) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 62))
+        else if (totalGrade <= 2 && actor.GetAbility(eStat.aConversation) >= 600 && actor.GetAbility(eStat.aCharm) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 62))
         {
-            num = 62;
+            endingIndex = 62;
         }
-        else if (num2 <= 2 && actor.GetAbility(eStat.aConversation) >= 500 && actor.GetAbility(eStat.aMorality) < 300 && actor.GetEventCount(eEventType.Pension) >= 3 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 56))
+        else if (totalGrade <= 2 && actor.GetAbility(eStat.aConversation) >= 500 && actor.GetAbility(eStat.aMorality) < 300 && actor.GetEventCount(eEventType.Pension) >= 3 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 56))
         {
-            num = 56;
+            endingIndex = 56;
         }
-        else if (num2 <= 2 && actor.GetAbility(eStat.aConversation) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 3))
+        else if (totalGrade <= 2 && actor.GetAbility(eStat.aConversation) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 3))
         {
-            num = 3;
+            endingIndex = 3;
         }
-        else if (num2 <= 3 && actor.GetAbility(eStat.aConversation) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 4))
+        else if (totalGrade <= 3 && actor.GetAbility(eStat.aConversation) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 4))
         {
-            num = 4;
+            endingIndex = 4;
         }
-        else if (num2 <= 3 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 5))
+        else if (totalGrade <= 3 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 5))
         {
-            num = 5;
+            endingIndex = 5;
         }
-        else if (num2 <= 3 && actor.GetAbility(eStat.aIntelligent) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 6))
+        else if (totalGrade <= 3 && actor.GetAbility(eStat.aIntelligent) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 6))
         {
-            num = 6;
+            endingIndex = 6;
         }
-        else if (num2 <= 4 && actor.GetAbility(eStat.aIntelligent) >= 700 && actor.GetAbility(eStat.aStamina) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 67))
+        else if (totalGrade <= 4 && actor.GetAbility(eStat.aIntelligent) >= 700 && actor.GetAbility(eStat.aStamina) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 67))
         {
-            num = 67;
+            endingIndex = 67;
         }
-        else if (num2 <= 4 && actor.GetAbility(eStat.aSensitivity) >= 300 && actor.GetAbility(eStat.aIntelligent) < 250 && actor.GetAbility(eStat.aIntelligent) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 55))
+        else if (totalGrade <= 4 && actor.GetAbility(eStat.aSensitivity) >= 300 && actor.GetAbility(eStat.aIntelligent) < 250 && actor.GetAbility(eStat.aIntelligent) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 55))
         {
-            num = 55;
+            endingIndex = 55;
         }
-        else if (num2 <= 4 && actor.GetAbility(eStat.aIntelligent) < 250 && actor.GetAbility(eStat.aIntelligent) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 7))
+        else if (totalGrade <= 4 && actor.GetAbility(eStat.aIntelligent) < 250 && actor.GetAbility(eStat.aIntelligent) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 7))
         {
-            num = 7;
+            endingIndex = 7;
         }
-        else if (num6 == 1 && actor.GetAbility(eStat.aIntelligent) >= 700 && actor.GetAbility(eStat.aConversation) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 8))
+        else if (artsGrade == 1 && actor.GetAbility(eStat.aIntelligent) >= 700 && actor.GetAbility(eStat.aConversation) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 8))
         {
-            num = 8;
+            endingIndex = 8;
         }
-        else if (num6 <= 2 && actor.GetAbility(eStat.aArts) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 9))
+        else if (artsGrade <= 2 && actor.GetAbility(eStat.aArts) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 9))
         {
-            num = 9;
+            endingIndex = 9;
         }
-        else if (num6 <= 3 && actor.GetAbility(eStat.aConversation) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 11))
+        else if (artsGrade <= 3 && actor.GetAbility(eStat.aConversation) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 11))
         {
-            num = 11;
+            endingIndex = 11;
         }
-        else if (num6 <= 4 && actor.GetAbility(eStat.aIntelligent) >= 300 && actor.GetAbility(eStat.aConversation) < 80 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 12))
+        else if (artsGrade <= 4 && actor.GetAbility(eStat.aIntelligent) >= 300 && actor.GetAbility(eStat.aConversation) < 80 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 12))
         {
-            num = 12;
+            endingIndex = 12;
         }
-        else if (num6 <= 4 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aCharm) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 28))
+        else if (artsGrade <= 4 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aCharm) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 28))
         {
-            num = 28;
+            endingIndex = 28;
         }
-        else if (num6 <= 4 && actor.GetAbility(eStat.aCharm) >= 200 && actor.GetAbility(eStat.aArts) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 13))
+        else if (artsGrade <= 4 && actor.GetAbility(eStat.aCharm) >= 200 && actor.GetAbility(eStat.aArts) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 13))
         {
-            num = 13;
+            endingIndex = 13;
         }
-        else if (num6 <= 5 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aCharm) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 27))
+        else if (artsGrade <= 5 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aCharm) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 27))
         {
-            num = 27;
+            endingIndex = 27;
         }
-        else if (num5 == 1 && actor.GetAbility(eStat.aCharm) >= 999 && actor.GetAbility(eStat.aSensitivity) >= 600 && actor.GetEventCount(eEventType.CharmDrug) >= 4 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 58))
+        else if (socialityGrade == 1 && actor.GetAbility(eStat.aCharm) >= 999 && actor.GetAbility(eStat.aSensitivity) >= 600 && actor.GetEventCount(eEventType.CharmDrug) >= 4 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 58))
         {
-            num = 58;
+            endingIndex = 58;
         }
-        else if (num5 == 1 && actor.GetAbility(eStat.aCharm) >= 700 && actor.GetAbility(eStat.aCharacter) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 14))
+        else if (socialityGrade == 1 && actor.GetAbility(eStat.aCharm) >= 700 && actor.GetAbility(eStat.aCharacter) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 14))
         {
-            num = 14;
+            endingIndex = 14;
         }
-        else if (num5 <= 2 && actor.GetAbility(eStat.aCharm) >= 700 && actor.GetAbility(eStat.aConversation) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 15))
+        else if (socialityGrade <= 2 && actor.GetAbility(eStat.aCharm) >= 700 && actor.GetAbility(eStat.aConversation) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 15))
         {
-            num = 15;
+            endingIndex = 15;
         }
-        else if (num5 <= 2 && actor.GetAbility(eStat.aCharm) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 10))
+        else if (socialityGrade <= 2 && actor.GetAbility(eStat.aCharm) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 10))
         {
-            num = 10;
+            endingIndex = 10;
         }
-        else if (num5 <= 3 && actor.GetAbility(eStat.aGrace) >= 200 && actor.GetAbility(eStat.aCharm) >= 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 16))
+        else if (socialityGrade <= 3 && actor.GetAbility(eStat.aGrace) >= 200 && actor.GetAbility(eStat.aCharm) >= 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 16))
         {
-            num = 16;
+            endingIndex = 16;
         }
-        else if (num5 <= 3 && actor.GetAbility(eStat.aGrace) >= 100 && actor.GetAbility(eStat.aCharm) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 17))
+        else if (socialityGrade <= 3 && actor.GetAbility(eStat.aGrace) >= 100 && actor.GetAbility(eStat.aCharm) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 17))
         {
-            num = 17;
+            endingIndex = 17;
         }
-        else if (num5 <= 3 && actor.GetAbility(eStat.aConversation) >= 300 && actor.GetAbility(eStat.aSensitivity) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 64))
+        else if (socialityGrade <= 3 && actor.GetAbility(eStat.aConversation) >= 300 && actor.GetAbility(eStat.aSensitivity) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 64))
         {
-            num = 64;
+            endingIndex = 64;
         }
-        else if (num5 <= 4 && actor.GetAbility(eStat.aIntelligent) >= 200 && actor.GetAbility(eStat.aConversation) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 18))
+        else if (socialityGrade <= 4 && actor.GetAbility(eStat.aIntelligent) >= 200 && actor.GetAbility(eStat.aConversation) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 18))
         {
-            num = 18;
+            endingIndex = 18;
         }
-        else if (num5 <= 4 && actor.GetAbility(eStat.aStamina) >= 200 && actor.GetAbility(eStat.aHousework) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 19))
+        else if (socialityGrade <= 4 && actor.GetAbility(eStat.aStamina) >= 200 && actor.GetAbility(eStat.aHousework) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 19))
         {
-            num = 19;
+            endingIndex = 19;
         }
-        else if (num5 <= 5 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aStamina) < 200 && actor.GetAbility(eStat.aConversation) >= 70 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 30))
+        else if (socialityGrade <= 5 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aStamina) < 200 && actor.GetAbility(eStat.aConversation) >= 70 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 30))
         {
-            num = 30;
+            endingIndex = 30;
         }
-        else if (num5 <= 5 && actor.GetAbility(eStat.aCharm) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 20))
+        else if (socialityGrade <= 5 && actor.GetAbility(eStat.aCharm) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 20))
         {
-            num = 20;
+            endingIndex = 20;
         }
-        else if (num5 <= 5 && actor.GetAbility(eStat.aCharm) < 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 21))
+        else if (socialityGrade <= 5 && actor.GetAbility(eStat.aCharm) < 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 21))
         {
-            num = 21;
+            endingIndex = 21;
         }
-        else if (num3 == 1 && actor.GetAbility(eStat.aMartialArts) >= 999 && actor.GetAbility(eStat.aMorality) >= 500 && actor.GetAbility(eStat.aGrace) >= 500 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 66))
+        else if (martialArtsGrade == 1 && actor.GetAbility(eStat.aMartialArts) >= 999 && actor.GetAbility(eStat.aMorality) >= 500 && actor.GetAbility(eStat.aGrace) >= 500 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 66))
         {
-            num = 66;
+            endingIndex = 66;
         }
-        else if (num3 == 1 && actor.GetAbility(eStat.aStamina) >= 999 && actor.GetAbility(eStat.aStrength) >= 500 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 60))
+        else if (martialArtsGrade == 1 && actor.GetAbility(eStat.aStamina) >= 999 && actor.GetAbility(eStat.aStrength) >= 500 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 60))
         {
-            num = 60;
+            endingIndex = 60;
         }
-        else if (num3 == 1 && actor.GetAbility(eStat.aMartialArts) >= 700 && actor.GetAbility(eStat.aStamina) >= 500 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 22))
+        else if (martialArtsGrade == 1 && actor.GetAbility(eStat.aMartialArts) >= 700 && actor.GetAbility(eStat.aStamina) >= 500 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 22))
         {
-            num = 22;
+            endingIndex = 22;
         }
-        else if (num3 == 1 && actor.GetAbility(eStat.aMartialArts) >= 700 && actor.GetAbility(eStat.aIntelligent) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 23))
+        else if (martialArtsGrade == 1 && actor.GetAbility(eStat.aMartialArts) >= 700 && actor.GetAbility(eStat.aIntelligent) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 23))
         {
-            num = 23;
+            endingIndex = 23;
         }
-        else if (num3 == 1 && actor.GetAbility(eStat.aIntelligent) >= 700 && actor.GetAbility(eStat.aCharm) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 59))
+        else if (martialArtsGrade == 1 && actor.GetAbility(eStat.aIntelligent) >= 700 && actor.GetAbility(eStat.aCharm) >= 700 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 59))
         {
-            num = 59;
+            endingIndex = 59;
         }
-        else if (num3 <= 2 && actor.GetAbility(eStat.aStamina) >= 600 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 24))
+        else if (martialArtsGrade <= 2 && actor.GetAbility(eStat.aStamina) >= 600 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 24))
         {
-            num = 24;
+            endingIndex = 24;
         }
-        else if (num3 <= 2 && actor.GetAbility(eStat.aMartialArts) >= 600 && actor.GetAbility(eStat.aStamina) < 200 && actor.GetAbility(eStat.aMorality) < 30 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 51))
+        else if (martialArtsGrade <= 2 && actor.GetAbility(eStat.aMartialArts) >= 600 && actor.GetAbility(eStat.aStamina) < 200 && actor.GetAbility(eStat.aMorality) < 30 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 51))
         {
-            num = 51;
+            endingIndex = 51;
         }
-        else if (num3 <= 2 && actor.GetAbility(eStat.aIntelligent) >= 600 && actor.GetAbility(eStat.aConversation) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 65))
+        else if (martialArtsGrade <= 2 && actor.GetAbility(eStat.aIntelligent) >= 600 && actor.GetAbility(eStat.aConversation) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 65))
         {
-            num = 65;
+            endingIndex = 65;
         }
-        else if (num3 <= 3 && actor.GetAbility(eStat.aMartialArts) >= 500 && actor.GetAbility(eStat.aCharacter) >= 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 25))
+        else if (martialArtsGrade <= 3 && actor.GetAbility(eStat.aMartialArts) >= 500 && actor.GetAbility(eStat.aCharacter) >= 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 25))
         {
-            num = 25;
+            endingIndex = 25;
         }
-        else if (num3 <= 3 && actor.GetAbility(eStat.aMartialArts) >= 300 && actor.GetAbility(eStat.aMorality) >= 201 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 26))
+        else if (martialArtsGrade <= 3 && actor.GetAbility(eStat.aMartialArts) >= 300 && actor.GetAbility(eStat.aMorality) >= 201 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 26))
         {
-            num = 26;
+            endingIndex = 26;
         }
-        else if (num3 <= 3 && actor.GetAbility(eStat.aMartialArts) >= 300 && actor.GetAbility(eStat.aMorality) <= 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 53))
+        else if (martialArtsGrade <= 3 && actor.GetAbility(eStat.aMartialArts) >= 300 && actor.GetAbility(eStat.aMorality) <= 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 53))
         {
-            num = 53;
+            endingIndex = 53;
         }
-        else if (num3 <= 4 && actor.GetAbility(eStat.aMorality) == 0 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 36))
+        else if (martialArtsGrade <= 4 && actor.GetAbility(eStat.aMorality) == 0 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 36))
         {
-            num = 36;
+            endingIndex = 36;
         }
-        else if (num3 <= 4 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aIntelligent) >= 100 && actor.GetAbility(eStat.aStrength) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 29))
+        else if (martialArtsGrade <= 4 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aIntelligent) >= 100 && actor.GetAbility(eStat.aStrength) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 29))
         {
-            num = 29;
+            endingIndex = 29;
         }
-        else if (num3 <= 4 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aGrace) < 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 32))
+        else if (martialArtsGrade <= 4 && actor.GetAbility(eStat.aMorality) < 30 && actor.GetAbility(eStat.aGrace) < 200 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 32))
         {
-            num = 32;
+            endingIndex = 32;
         }
-        else if (num3 <= 5 && actor.GetAbility(eStat.aMartialArts) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 33))
+        else if (martialArtsGrade <= 5 && actor.GetAbility(eStat.aMartialArts) >= 100 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 33))
         {
-            num = 33;
+            endingIndex = 33;
         }
-        else if (num3 <= 5 && actor.GetAbility(eStat.aMorality) < 50 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 34))
+        else if (martialArtsGrade <= 5 && actor.GetAbility(eStat.aMorality) < 50 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 34))
         {
-            num = 34;
+            endingIndex = 34;
         }
-        else if (num3 <= 5 && actor.GetAbility(eStat.aStrength) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 35))
+        else if (martialArtsGrade <= 5 && actor.GetAbility(eStat.aStrength) >= 150 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 35))
         {
-            num = 35;
+            endingIndex = 35;
         }
-        else if (num2 <= 4 && num7 >= 30 && num7 >= num8 && num7 >= num9 && num7 >= num10 && num7 >= num11 && num7 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 37))
+        else if (totalGrade <= 4 && houseMasterly >= 30 && houseMasterly >= farmMasterly && houseMasterly >= careMasterly && houseMasterly >= educationMasterly && houseMasterly >= cookMasterly && houseMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 37))
         {
-            num = 37;
+            endingIndex = 37;
         }
-        else if (num2 <= 4 && num8 >= 30 && num8 >= num7 && num8 >= num9 && num8 >= num10 && num8 >= num11 && num8 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 39))
+        else if (totalGrade <= 4 && farmMasterly >= 30 && farmMasterly >= houseMasterly && farmMasterly >= careMasterly && farmMasterly >= educationMasterly && farmMasterly >= cookMasterly && farmMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 39))
         {
-            num = 39;
+            endingIndex = 39;
         }
-        else if (num2 <= 4 && num9 >= 30 && num9 >= num7 && num9 >= num8 && num9 >= num10 && num9 >= num11 && num9 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 41))
+        else if (totalGrade <= 4 && careMasterly >= 30 && careMasterly >= houseMasterly && careMasterly >= farmMasterly && careMasterly >= educationMasterly && careMasterly >= cookMasterly && careMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 41))
         {
-            num = 41;
+            endingIndex = 41;
         }
-        else if (num2 <= 4 && num10 >= 30 && num10 >= num7 && num10 >= num8 && num10 >= num9 && num10 >= num11 && num10 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 43))
+        else if (totalGrade <= 4 && educationMasterly >= 30 && educationMasterly >= houseMasterly && educationMasterly >= farmMasterly && educationMasterly >= careMasterly && educationMasterly >= cookMasterly && educationMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 43))
         {
-            num = 43;
+            endingIndex = 43;
         }
-        else if (num2 <= 4 && num11 >= 30 && num11 >= num7 && num11 >= num8 && num11 >= num9 && num11 >= num10 && num11 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 45))
+        else if (totalGrade <= 4 && cookMasterly >= 30 && cookMasterly >= houseMasterly && cookMasterly >= farmMasterly && cookMasterly >= careMasterly && cookMasterly >= educationMasterly && cookMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 45))
         {
-            num = 45;
+            endingIndex = 45;
         }
-        else if (num2 <= 4 && num12 >= 30 && num12 >= num7 && num12 >= num8 && num12 >= num9 && num12 >= num10 && num12 >= num11 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 47))
+        else if (totalGrade <= 4 && barMasterly >= 30 && barMasterly >= houseMasterly && barMasterly >= farmMasterly && barMasterly >= careMasterly && barMasterly >= educationMasterly && barMasterly >= cookMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 47))
         {
-            num = 47;
+            endingIndex = 47;
         }
-        else if (num2 <= 5 && num7 >= 10 && num7 >= num8 && num7 >= num9 && num7 >= num10 && num7 >= num11 && num7 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 38))
+        else if (totalGrade <= 5 && houseMasterly >= 10 && houseMasterly >= farmMasterly && houseMasterly >= careMasterly && houseMasterly >= educationMasterly && houseMasterly >= cookMasterly && houseMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 38))
         {
-            num = 38;
+            endingIndex = 38;
         }
-        else if (num2 <= 5 && num8 >= 10 && num8 >= num7 && num8 >= num9 && num8 >= num10 && num8 >= num11 && num8 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 40))
+        else if (totalGrade <= 5 && farmMasterly >= 10 && farmMasterly >= houseMasterly && farmMasterly >= careMasterly && farmMasterly >= educationMasterly && farmMasterly >= cookMasterly && farmMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 40))
         {
-            num = 40;
+            endingIndex = 40;
         }
-        else if (num2 <= 5 && num9 >= 10 && num9 >= num7 && num9 >= num8 && num9 >= num10 && num9 >= num11 && num9 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 42))
+        else if (totalGrade <= 5 && careMasterly >= 10 && careMasterly >= houseMasterly && careMasterly >= farmMasterly && careMasterly >= educationMasterly && careMasterly >= cookMasterly && careMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 42))
         {
-            num = 42;
+            endingIndex = 42;
         }
-        else if (num2 <= 5 && num10 >= 10 && num10 >= num7 && num10 >= num8 && num10 >= num9 && num10 >= num11 && num10 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 44))
+        else if (totalGrade <= 5 && educationMasterly >= 10 && educationMasterly >= houseMasterly && educationMasterly >= farmMasterly && educationMasterly >= careMasterly && educationMasterly >= cookMasterly && educationMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 44))
         {
-            num = 44;
+            endingIndex = 44;
         }
-        else if (num2 <= 5 && num11 >= 10 && num11 >= num7 && num11 >= num8 && num11 >= num9 && num11 >= num10 && num11 >= num12 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 46))
+        else if (totalGrade <= 5 && cookMasterly >= 10 && cookMasterly >= houseMasterly && cookMasterly >= farmMasterly && cookMasterly >= careMasterly && cookMasterly >= educationMasterly && cookMasterly >= barMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 46))
         {
-            num = 46;
+            endingIndex = 46;
         }
-        else if (num2 <= 5 && num12 >= 10 && num12 >= num7 && num12 >= num8 && num12 >= num9 && num12 >= num10 && num12 >= num11 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 48))
+        else if (totalGrade <= 5 && barMasterly >= 10 && barMasterly >= houseMasterly && barMasterly >= farmMasterly && barMasterly >= careMasterly && barMasterly >= educationMasterly && barMasterly >= cookMasterly && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 48))
         {
-            num = 48;
+            endingIndex = 48;
         }
-        else if (num4 == 1 && actor.GetAbility(eStat.aSensitivity) >= 600 && actor.GetAbility(eStat.aIntelligent) >= 600 && actor.GetAbility(eStat.aMorality) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 71))
+        else if (houseworkGrade == 1 && actor.GetAbility(eStat.aSensitivity) >= 600 && actor.GetAbility(eStat.aIntelligent) >= 600 && actor.GetAbility(eStat.aMorality) >= 600 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 71))
         {
-            num = 71;
+            endingIndex = 71;
         }
-        else if (num4 <= 2 && actor.GetAbility(eStat.aMorality) >= 700 && actor.GetAbility(eStat.aStrength) >= 400 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 61))
+        else if (houseworkGrade <= 2 && actor.GetAbility(eStat.aMorality) >= 700 && actor.GetAbility(eStat.aStrength) >= 400 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 61))
         {
-            num = 61;
+            endingIndex = 61;
         }
-        else if (num4 <= 3 && actor.GetAbility(eStat.aHousework) >= 400 && actor.GetAbility(eStat.aStamina) >= 300 && actor.GetAbility(eStat.aCharacter) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 54))
+        else if (houseworkGrade <= 3 && actor.GetAbility(eStat.aHousework) >= 400 && actor.GetAbility(eStat.aStamina) >= 300 && actor.GetAbility(eStat.aCharacter) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 54))
         {
-            num = 54;
+            endingIndex = 54;
         }
-        else if (num4 <= 4 && actor.GetAbility(eStat.aHousework) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 49))
+        else if (houseworkGrade <= 4 && actor.GetAbility(eStat.aHousework) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 49))
         {
-            num = 49;
+            endingIndex = 49;
         }
-        else if (num4 <= 4 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 50))
+        else if (houseworkGrade <= 4 && actor.GetAbility(eStat.aMorality) >= 300 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 50))
         {
-            num = 50;
+            endingIndex = 50;
         }
-        else if (num4 <= 5 && actor.GetAbility(eStat.aStamina) >= 70 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 31))
+        else if (houseworkGrade <= 5 && actor.GetAbility(eStat.aStamina) >= 70 && PPEnding.CheckRuby(actor, isCheckRuby, isUseRuby, 31))
         {
-            num = 31;
+            endingIndex = 31;
         }
         else
         {
-            num = 34;
+            endingIndex = 34;
         }
-        return num;
+        return endingIndex;
     }
 
     /// <summary>
