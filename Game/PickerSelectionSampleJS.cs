@@ -15,20 +15,20 @@ public class PickerSelectionSampleJS : MonoBehaviour
 	{
 		// Runs every frame, so the label always reflects the wheels' current positions without any
 		// change callback.
-		GUIPickerView gUIPickerView = (GUIPickerView)pickerHorizontal.GetComponent(typeof(GUIPickerView));
-		int selectedIndexReadOnly = gUIPickerView.pickerParams[0].selectedIndexReadOnly;
-		string text = gUIPickerView.pickerParams[0].column[selectedIndexReadOnly];
-		GUIPickerView gUIPickerView2 = (GUIPickerView)pickerVertical.GetComponent(typeof(GUIPickerView));
-		int selectedIndexReadOnly2 = gUIPickerView2.pickerParams[0].selectedIndexReadOnly;
-		string text2 = gUIPickerView2.pickerParams[0].column[selectedIndexReadOnly2];
+		GUIPickerView horizontalPicker = (GUIPickerView)pickerHorizontal.GetComponent(typeof(GUIPickerView));
+		int horizontalIndex = horizontalPicker.pickerParams[0].selectedIndexReadOnly;
+		string horizontalText = horizontalPicker.pickerParams[0].column[horizontalIndex];
+		GUIPickerView verticalPicker = (GUIPickerView)pickerVertical.GetComponent(typeof(GUIPickerView));
+		int verticalIndex = verticalPicker.pickerParams[0].selectedIndexReadOnly;
+		string verticalText = verticalPicker.pickerParams[0].column[verticalIndex];
 		// The vertical picker has two columns; column 1 is read with its own selected index.
-		int selectedIndexReadOnly3 = gUIPickerView2.pickerParams[1].selectedIndexReadOnly;
-		string text3 = gUIPickerView2.pickerParams[1].column[selectedIndexReadOnly3];
-		GUIPickerView gUIPickerView3 = (GUIPickerView)pickerVerticalCountries.GetComponent(typeof(GUIPickerView));
-		int selectedIndexReadOnly4 = gUIPickerView3.pickerParams[0].selectedIndexReadOnly;
-		string text4 = gUIPickerView3.pickerParams[0].column[selectedIndexReadOnly4];
+		int verticalSecondIndex = verticalPicker.pickerParams[1].selectedIndexReadOnly;
+		string verticalSecondText = verticalPicker.pickerParams[1].column[verticalSecondIndex];
+		GUIPickerView countriesPicker = (GUIPickerView)pickerVerticalCountries.GetComponent(typeof(GUIPickerView));
+		int countryIndex = countriesPicker.pickerParams[0].selectedIndexReadOnly;
+		string countryText = countriesPicker.pickerParams[0].column[countryIndex];
 		// Writes to the GUIText on this same object, so one must be attached.
-		guiText.text = " - " + text + " - " + text2 + " - " + text3 + " - " + text4;
+		guiText.text = " - " + horizontalText + " - " + verticalText + " - " + verticalSecondText + " - " + countryText;
 	}
 
 	public virtual void Main()
