@@ -322,15 +322,15 @@ public class PPActor
                 SetEventCount(eEventType.ForValentine_Butler, Convert.ToInt32(arrayList[48]));
                 SetEventCount(eEventType.ForValentine_Boyfriend, Convert.ToInt32(arrayList[49]));
             }
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            PPUtil.GetCurrentDate(ref num2, ref num3, ref num4);
-            // When the third date value from GetCurrentDate is not 1, gameDay is moved back by
-            // that value minus one. For example, a value of 3 lowers gameDay by 2.
-            if (num4 != 1)
+            int year = 0;
+            int month = 0;
+            int day = 0;
+            PPUtil.GetCurrentDate(ref year, ref month, ref day);
+            // When the day from GetCurrentDate is not 1, gameDay is moved back by that day minus
+            // one. For example, day 3 lowers gameDay by 2.
+            if (day != 1)
             {
-                gameDay -= num4 - 1;
+                gameDay -= day - 1;
             }
         }
         else

@@ -1645,21 +1645,21 @@ public class PPEnding
     /// </summary>
     public static int getAssessmentGradeWithAssessmentIndex(int assessmentIndex)
     {
-        int num = MainGameData.Instance.actor.GetAbility((eStat)assessmentIndex);
+        int score = MainGameData.Instance.actor.GetAbility((eStat)assessmentIndex);
         int result;
-        if (num > 420)
+        if (score > 420)
         {
             result = 1;
         }
-        else if (num > 380)
+        else if (score > 380)
         {
             result = 2;
         }
-        else if (num > 310)
+        else if (score > 310)
         {
             result = 3;
         }
-        else if (num > 210)
+        else if (score > 210)
         {
             result = 4;
         }
