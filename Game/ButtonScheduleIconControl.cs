@@ -224,10 +224,10 @@ public class ButtonScheduleIconControl : MonoBehaviour {
 		
 		this.spGoldPerDay.color = new Color(spGoldPerDay.color.r, spGoldPerDay.color.g
 		                                    , spGoldPerDay.color.b, disTransparent);
-		// Schedules 9, 1 and 2 have no grade star.
-		if(index == 9 ||
-		   index == 1 ||
-		   index == 2){
+		// House watering, rest and vacation have no grade star.
+		if(index == (int)eSchedule.tiHouseWatering ||
+		   index == (int)eSchedule.tiRest ||
+		   index == (int)eSchedule.tiVacation){
 			// 집회식사, 백수, 장학금 탐색..
 			this.spGrade.enabled = false;
 		}else{

@@ -147,9 +147,9 @@ public class ScheduleIconInfoControl : MonoBehaviour {
 		// 특정 스케쥴(집회식사, 백수, 장학금 탐색..) 이 아닌 경우
 		// 별 이미지 처리함..
 		
-		if(index == 9 ||
-		   index == 1 ||
-		   index == 2){
+		if(index == (int)eSchedule.tiHouseWatering ||
+		   index == (int)eSchedule.tiRest ||
+		   index == (int)eSchedule.tiVacation){
 			// 집회식사, 백수, 장학금 탐색..
 			this.spGrade.enabled = false;
 		}else{

@@ -158,7 +158,7 @@ public class Touch_Control : MonoBehaviour {
 	void OnClick() {
 		//Check MenuCloseButton area..
 		if(_isMenuOpen == true) {
-			if (_nextTutorialIndex == 4) 
+			if (_nextTutorialIndex == (int)ePP_TUTORIAL_INDEX.MENU_TOUCH) 
 			{
 				UICamera.MouseOrTouch touch = UICamera.currentTouch;
 				

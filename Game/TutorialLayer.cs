@@ -335,7 +335,7 @@ public class TutorialLayer : MonoBehaviour {
 		// change from step to step.
 		gameObject.AddComponent<Touch_Control>();
 		gameObject.GetComponent<Touch_Control>().myCollider = collider;
-		gameObject.GetComponent<Touch_Control>().InitWithOwner(scene.gameObject, true, false, false, 2);		
+		gameObject.GetComponent<Touch_Control>().InitWithOwner(scene.gameObject, true, false, false, (int)ePP_TUTORIAL_INDEX.ACTOR_MOVE);		
 	}
 	#endregion
 	#region actorMove
@@ -385,7 +385,7 @@ public class TutorialLayer : MonoBehaviour {
 		
 		gameObject.AddComponent<Touch_Control>();
 		gameObject.GetComponent<Touch_Control>().myCollider = collider;
-		gameObject.GetComponent<Touch_Control>().InitWithOwner(scene.gameObject, false, true, false, 3);
+		gameObject.GetComponent<Touch_Control>().InitWithOwner(scene.gameObject, false, true, false, (int)ePP_TUTORIAL_INDEX.RING_MENU);
 	}
 	#endregion
 	#region menuOpen
@@ -419,7 +419,7 @@ public class TutorialLayer : MonoBehaviour {
 		
 		gameObject.AddComponent<Touch_Control>();
 		gameObject.GetComponent<Touch_Control>().myCollider = collider;
-		gameObject.GetComponent<Touch_Control>().InitWithOwner(scene.gameObject, false, false, true, 4);
+		gameObject.GetComponent<Touch_Control>().InitWithOwner(scene.gameObject, false, false, true, (int)ePP_TUTORIAL_INDEX.MENU_TOUCH);
 	}
 	#endregion	
 	#region menuTouch
