@@ -41,11 +41,11 @@ public class BG_Window_Control : MonoBehaviour {
 				break;
 			case eSeason.Summer:
 				mBG = PPUtil.AddPrefabsObject(Resources.Load("Default/Window/summer") as GameObject, this.gameObject.transform, new Vector3(0,0,0), new Vector3(1,1,1));
-				((exPlane)mBG.GetComponentInChildren<exSprite>()).renderCamera = GameObject.Find("Camera").GetComponent<Camera>();
+				mBG.GetComponentInChildren<exSprite>().renderCamera = GameObject.Find("Camera").GetComponent<Camera>();
 				break;
 			case eSeason.Fall:
 				mBG = PPUtil.AddPrefabsObject(Resources.Load("Default/Window/fall") as GameObject, this.gameObject.transform, new Vector3(0,0,0), new Vector3(1,1,1));
-				((exPlane)mBG.GetComponentInChildren<exSprite>()).renderCamera = GameObject.Find("Camera").GetComponent<Camera>();
+				mBG.GetComponentInChildren<exSprite>().renderCamera = GameObject.Find("Camera").GetComponent<Camera>();
 				break;
 			case eSeason.Winter:
 			// Any season value not listed falls back to the winter view.

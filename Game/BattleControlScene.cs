@@ -830,7 +830,7 @@ public class BattleControlScene : MonoBehaviour {
 	/// before actorCallback2 fades it.
 	/// </summary>
 	void actorCallback1(){
-		iTween.MoveTo(((UISprite)currentActorCard.GetComponentInChildren<UISprite>()).gameObject, iTween.Hash("time",1.5f, "oncompletetarget", this.gameObject,"oncomplete","actorCallback2"));
+		iTween.MoveTo(currentActorCard.GetComponentInChildren<UISprite>().gameObject, iTween.Hash("time",1.5f, "oncompletetarget", this.gameObject,"oncomplete","actorCallback2"));
     }
     void actorCallback2(){
         TweenColor tweenColor = TweenColor.Begin(currentActorCard, 0.5f, new Color(1, 1, 1, 0));
@@ -2158,7 +2158,7 @@ public class BattleControlScene : MonoBehaviour {
         hash.Add("islocal", true);
 		hash.Add("oncompletetarget", this.gameObject);
 		hash.Add("oncomplete", "showBingoAnimationFirstComplete");
-		iTween.ScaleFrom(((UISprite)bingoBallAuras[bingoFirstNumber - 1].GetComponentInChildren<UISprite>()).gameObject, hash);
+		iTween.ScaleFrom(bingoBallAuras[bingoFirstNumber - 1].GetComponentInChildren<UISprite>().gameObject, hash);
 	}
 	
 	void showBingoAnimationFirstComplete() {
@@ -2184,7 +2184,7 @@ public class BattleControlScene : MonoBehaviour {
         hash.Add("islocal", true);
 		hash.Add("oncompletetarget", this.gameObject);
 		hash.Add("oncomplete", "showBingoAnimationSecondComplete");
-		iTween.ScaleFrom(((UISprite)bingoBallAuras[bingoSecondNumber - 1].GetComponentInChildren<UISprite>()).gameObject, hash);
+		iTween.ScaleFrom(bingoBallAuras[bingoSecondNumber - 1].GetComponentInChildren<UISprite>().gameObject, hash);
 	}
 	void showBingoAnimationSecondComplete() {
 		string text = string.Empty;
@@ -2209,7 +2209,7 @@ public class BattleControlScene : MonoBehaviour {
         hash.Add("islocal", true);
 		hash.Add("oncompletetarget", this.gameObject);
 		hash.Add("oncomplete", "showBingoAnimationThirdComplete");
-		iTween.ScaleFrom(((UISprite)bingoBallAuras[bingoThirdNumber - 1].GetComponentInChildren<UISprite>()).gameObject, hash);
+		iTween.ScaleFrom(bingoBallAuras[bingoThirdNumber - 1].GetComponentInChildren<UISprite>().gameObject, hash);
 	}
 	
 	/// <summary>

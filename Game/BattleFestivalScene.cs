@@ -148,11 +148,11 @@ public class BattleFestivalScene : MonoBehaviour
 
     void open1()
     {
-        (goAngelLeft.GetComponent<exSprite>() as exSprite).color = Color.white;
-        (goAngelRight.GetComponent<exSprite>() as exSprite).color = Color.white;
+        goAngelLeft.GetComponent<exSprite>().color = Color.white;
+        goAngelRight.GetComponent<exSprite>().color = Color.white;
 
-        (goAngelLeft.GetComponent<exSpriteAnimation>() as exSpriteAnimation).PlayDefault();
-        (goAngelRight.GetComponent<exSpriteAnimation>() as exSpriteAnimation).PlayDefault();
+        goAngelLeft.GetComponent<exSpriteAnimation>().PlayDefault();
+        goAngelRight.GetComponent<exSpriteAnimation>().PlayDefault();
         goSpriteTitle2.GetComponent<TweenColor>().Play(true);
         // The MoveTo call has no target values; it serves as a 3-second timer that then calls
         // open2.

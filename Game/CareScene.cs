@@ -83,7 +83,7 @@ public class CareScene : MonoBehaviour
         Clear ();
 
         //-- 배경
-        mSpeed = (GameObject)PPUtil.AddPrefabsObject (Resources.Load ("Work/SpeedButton") as GameObject
+        mSpeed = PPUtil.AddPrefabsObject (Resources.Load ("Work/SpeedButton") as GameObject
                                                       , this.gameObject.transform
                                                       , new Vector3 (0f, 0f, 0f)
                                                       , new Vector3 (1f, 1f, 1f));
@@ -113,7 +113,7 @@ public class CareScene : MonoBehaviour
         }
 
         //-- load
-        mBG = (GameObject)PPUtil.AddPrefabsObject (_bundleHandleBG.asset.mainAsset as GameObject
+        mBG = PPUtil.AddPrefabsObject (_bundleHandleBG.asset.mainAsset as GameObject
                 , this.gameObject.transform
                 , new Vector3 (0f, 160f, 0f)
                 , new Vector3 (640f, 960f, 1f));

@@ -333,7 +333,7 @@ public sealed class MainGameData
 		
 		for(int i = 0 ; i < 19 ; ++ i)
 		{
-			actor.gameAbilitys[i] = (float)abilitys[i];
+			actor.gameAbilitys[i] = abilitys[i];
 		}
 		
 		// 이어하기 버튼, 버블루트 인서트 데이터 확인

@@ -26,7 +26,7 @@ public class UIGalleryEvent : MonoBehaviour {
 		//처음에 활성화 될때
 		if(eCurrent == eGalleryDefines.GALLERY_MENU_INDEX_ALL)
 		{
-			gallery.SetBeforeButton(this as UIGalleryEvent);
+			gallery.SetBeforeButton(this);
 			
 			//선택됬을때의 작동에 대한 코드
 			StartAction();			
@@ -41,7 +41,7 @@ public class UIGalleryEvent : MonoBehaviour {
 		// The earlier button is reset before this one becomes current, so only one button shows as
 		// pressed.
 		gallery.ClearbeforeBtn();
-		gallery.SetBeforeButton(this as UIGalleryEvent);
+		gallery.SetBeforeButton(this);
 		
 		//선택됬을때의 작동에 대한 코드
 		StartAction();

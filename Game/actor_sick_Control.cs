@@ -8,7 +8,7 @@ public class actor_sick_Control : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {		
-		(GetComponent<exSprite>()as exPlane).renderCamera = GameObject.Find("Camera").GetComponent<Camera>();
+		GetComponent<exSprite>().renderCamera = GameObject.Find("Camera").GetComponent<Camera>();
 	
 		PPActor actor = MainGameData.Instance.actor;
 		

@@ -130,7 +130,7 @@ public sealed class PmangPlusFacade : AndroidJavaStandIn
 	static string Error(string resultMessage, string resultCode)
 	{
 		object userInfo = resultCode == null
-			? (object)new { result_msg = resultMessage }
+			? new { result_msg = resultMessage }
 			: new { result_code = resultCode, result_msg = resultMessage };
 		return Json(new { error = new { Code = "request fail", UserInfo = userInfo } });
 	}

@@ -225,7 +225,7 @@ namespace UnityEngine
 				{
 					object target = null;
 					GameObject holder = rule == Own ? go : rule == Root ? go.transform.root.gameObject : null;
-					if (holder != null) target = ft == typeof(GameObject) ? (object)holder : holder.GetComponent(ft);
+					if (holder != null) target = ft == typeof(GameObject) ? holder : holder.GetComponent(ft);
 					else if (ft.Assembly != typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(ft)) target = FindUp(go, ft);
 					f.SetValue(c, target ?? ChildFor(go, f.Name, ft));
 				}
