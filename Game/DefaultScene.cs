@@ -527,9 +527,8 @@ public partial class DefaultScene : MonoBehaviour
     /// <summary>
     /// The old status is read, the status is recomputed, and the result is compared with
     /// lastActorStatus. When nothing changed, only a save, touch enable and clearing of
-    /// _isEventTime happen. Recovering from
-    /// Sick or Out resets the status to Normal and returns early. In that case lastActorStatus is
-    /// not updated and _isEventTime is not cleared.
+    /// _isEventTime happen. Recovering from Sick or Out resets the status to Normal and returns
+    /// early. In that case lastActorStatus is not updated and _isEventTime is not cleared.
     /// </summary>
     void CheckCurrentStatus()
     {
