@@ -385,8 +385,8 @@ public class BattleFestivalScene : MonoBehaviour
     void save()
     {
         actor = MainGameData.Instance.actor;
-        // Prize gold is added to the actor's gold. Assessments are set with SetAbility, and every
-        // one of the four is written, so the ones not won are written as 0.
+        // Prize gold is added to the actor's gold. SetAbility adds each assessment to the actor's,
+        // so the contests not placed in add 0 and keep their earlier values.
         actor.gameGold += gameGold;
         actor.SetAbility(eStat.aMartialArtsAssessment, martialArtsAssessment);
         actor.SetAbility(eStat.aHouseworkAssessment, houseworkAssessment);
