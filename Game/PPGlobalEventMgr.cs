@@ -90,8 +90,8 @@ public class PPGlobalEventMgr: MonoBehaviour
 	
 
 	/// <summary>
-	/// Runs on resume, not on pause. If the external storage directory is missing, a message is
-	/// shown whose only callback quits the app.
+	/// Runs on resume, not on pause. If the game's data folder is missing, a message is shown whose
+	/// only callback quits the app.
 	/// </summary>
 	void OnApplicationPause( bool pause )
 	{
