@@ -23,15 +23,6 @@ namespace GameTests
 			return game.actor;
 		}
 
-		// Taps the talk windows until the chain hands the home to the player, or a window shows that text.
-		static string TapThrough(string until = null)
-		{
-			string shown = Play.Do("show");
-			for (int i = 0; i < 30 && shown.Contains("PanelSystemLayer(Clone)") && (until == null || !shown.Contains(until)); i++)
-				shown += Play.Do("click PanelSystemLayer(Clone)", "wait 2", "show");
-			return shown;
-		}
-
 		[Fact]
 		public void NewYearMonthStartRunsTheChainWithTheHud()
 		{
@@ -42,7 +33,7 @@ namespace GameTests
 			Assert.Contains("label: 하나", hud);
 			Assert.Contains("label: 15", hud);
 			Assert.Contains("label: 3000", hud);
-			string shown = TapThrough();
+			string shown = Play.TapThrough();
 			Assert.Contains("새해가 밝았습니다~", shown);
 			Assert.Contains("15살이 되었습니다. 이제부터", shown);
 			Assert.False(MainGameData.Instance.mission.IsMissionEmpty());
@@ -63,7 +54,7 @@ namespace GameTests
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
-			TapThrough("선물을 준비하시겠습니까?");
+			Play.TapThrough("선물을 준비하시겠습니까?");
 			Assert.Contains("생일선물이 준비되었습니다.", Play.Do("click ItemIconButtonBox(Clone)#1", "show"));
 			Assert.Equal(2000, actor.gameGold);
 			Assert.Equal(new[] { 59 }, actor.ownGameItemArray.Cast<int>());
@@ -74,17 +65,17 @@ namespace GameTests
 		{
 			PPActor actor = Daughter(365 + 31 + 28 + 1);
 			Play.Load("DefaultScene");
-			TapThrough();
+			Play.TapThrough();
 			int morality = actor.GetAbility(eStat.aMorality);
 			// A roll of 17: the morality lesson.
 			UnityEngine.Random.seed = 20;
 			Play.Do("send TalkCallback");
-			Assert.Contains("도덕심이 25 증가했습니다.", TapThrough());
+			Assert.Contains("도덕심이 25 증가했습니다.", Play.TapThrough());
 			Assert.Equal(morality + 25, actor.GetAbility(eStat.aMorality));
 			Assert.Equal((morality + 25).ToString(), (string)PPUtil.Load("PPSaveData02.sav")[(int)eStat.aMorality]);
 			UnityEngine.Random.seed = 20;
 			Play.Do("send TalkCallback");
-			TapThrough();
+			Play.TapThrough();
 			Assert.Equal(morality + 25, actor.GetAbility(eStat.aMorality));
 		}
 
@@ -93,11 +84,11 @@ namespace GameTests
 		{
 			PPActor actor = Daughter(365 + 31 + 28 + 1);
 			Play.Load("DefaultScene");
-			TapThrough();
+			Play.TapThrough();
 			// A roll of 4 in March: the month goes back by February's 28 days.
 			UnityEngine.Random.seed = 14;
 			Play.Do("send TalkCallback");
-			Assert.Contains("시간이 한달 되돌아갔습니다.", TapThrough());
+			Assert.Contains("시간이 한달 되돌아갔습니다.", Play.TapThrough());
 			Assert.Equal(365 + 31 + 1, actor.gameDay);
 
 			// Not in the month after her birthday: born in November, in December the roll eases her stress instead.
@@ -107,10 +98,10 @@ namespace GameTests
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
-			TapThrough();
+			Play.TapThrough();
 			UnityEngine.Random.seed = 14;
 			Play.Do("send TalkCallback");
-			Assert.Contains("스트레스가 100 감소했습니다.", TapThrough());
+			Assert.Contains("스트레스가 100 감소했습니다.", Play.TapThrough());
 			Assert.Equal(365 + 334 + 1, actor.gameDay);
 		}
 
@@ -124,12 +115,12 @@ namespace GameTests
 			// This roll lands in the thief's band (20-24): gold 3000 and martial arts 150 let him come.
 			UnityEngine.Random.seed = 15;
 			Play.Load("DefaultScene");
-			TapThrough("도둑과 싸워 제압하시겠습니까?");
+			Play.TapThrough("도둑과 싸워 제압하시겠습니까?");
 			Play.Do("click buttonCancel", "wait 1");
-			Assert.Contains("1000G를 빼앗겼습니다.", TapThrough("1000G"));
+			Assert.Contains("1000G를 빼앗겼습니다.", Play.TapThrough("1000G"));
 			Assert.Equal(2000, actor.gameGold);
 			Assert.Equal(1, actor.GetEventCount(eEventType.Thief));
-			TapThrough();
+			Play.TapThrough();
 			Assert.Equal("2000", (string)PPUtil.Load("PPSaveData00.sav")[1]);
 		}
 
@@ -149,7 +140,7 @@ namespace GameTests
 			game.Save();
 			Play.Load("DefaultScene");
 			string explain = game.mission.GetMissionExplain();
-			Assert.Contains("아가씨가 목표달성에 성공하셨습니다.", TapThrough());
+			Assert.Contains("아가씨가 목표달성에 성공하셨습니다.", Play.TapThrough());
 			Assert.Equal(30, actor.GetAbility(eStat.aStress));
 			Assert.True(game.mission.IsMissionEmpty());
 			// The bottom layer shows the job again, not the finished mission.
@@ -164,7 +155,7 @@ namespace GameTests
 			actor.canEvent = false;
 			game.Save();
 			Play.Load("DefaultScene");
-			Assert.Contains("아가씨가 목표달성에 실패하셨습니다.", TapThrough());
+			Assert.Contains("아가씨가 목표달성에 실패하셨습니다.", Play.TapThrough());
 			Assert.Equal(30, actor.GetAbility(eStat.aStress));
 			Assert.True(game.mission.IsMissionEmpty());
 		}
@@ -178,7 +169,7 @@ namespace GameTests
 			MainGameData.Instance.Save();
 			int reputation = actor.GetAbility(eStat.aMartialArtsAssessment);
 			Play.Load("DefaultScene");
-			string shown = TapThrough();
+			string shown = Play.TapThrough();
 			Assert.Contains("카산드라 라이온하트라는 분이 아가씨를 찾아왔습니다.", shown);
 			Assert.Contains("무예명성이 10 상승했습니다.", shown);
 			Assert.Equal(1, actor.GetEventCount(eEventType.MeetMartialRival));
@@ -210,7 +201,7 @@ namespace GameTests
 			actor.yearScheduleResults[(int)eStat.aArts] = 30;
 			MainGameData.Instance.isShowReport = true;
 			Play.Load("DefaultScene");
-			Assert.Contains("label: 12월 보고서", TapThrough("12월 보고서"));
+			Assert.Contains("label: 12월 보고서", Play.TapThrough("12월 보고서"));
 			string year = Play.Do("click panelReport(Clone)", "wait 1", "show");
 			Assert.Contains("label: 연간 보고서", year);
 			Assert.Contains("label: 예술\nlabel: +30", year);
@@ -225,13 +216,13 @@ namespace GameTests
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
-			TapThrough("치료 하시겠습니까?");
+			Play.TapThrough("치료 하시겠습니까?");
 			Assert.Equal(eActorStatus.Sick, actor.currentGameActorStatus);
 			// The sickness marker sits by the worn ear item (item 11).
 			Assert.Equal(new Vector3(-278, 132, 0), GameObject.Find("actor_sick(Clone)").GetComponentInChildren<actor_sick_Control>().transform.localPosition);
 			Play.Do("click buttonOK");
-			Assert.Contains("아가씨를 치료하는데 500G가 소모되었습니다.", TapThrough("500G가 소모"));
-			TapThrough();
+			Assert.Contains("아가씨를 치료하는데 500G가 소모되었습니다.", Play.TapThrough("500G가 소모"));
+			Play.TapThrough();
 			// April's 30 days went by; stress is gone and she is well again.
 			Assert.Equal(365 + 31 + 28 + 31 + 30 + 1, actor.gameDay);
 			Assert.Equal(2500, actor.gameGold);
@@ -247,12 +238,12 @@ namespace GameTests
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
-			TapThrough("찾아 오시겠습니까?");
+			Play.TapThrough("찾아 오시겠습니까?");
 			Assert.Equal(eActorStatus.Out, actor.currentGameActorStatus);
 			Assert.StartsWith("actor_status_out_", GameObject.Find("bg_status_out(Clone)").GetComponent<StatusOut>().spriteText.spriteName);
 			Play.Do("click buttonCancel");
-			Assert.Contains("아가씨를 찾는데 두달이나 걸렸군요.", TapThrough("두달이나"));
-			TapThrough();
+			Assert.Contains("아가씨를 찾는데 두달이나 걸렸군요.", Play.TapThrough("두달이나"));
+			Play.TapThrough();
 			// April and May went by; sensitivity fell by morality + grace - sensitivity - 20 = 40.
 			Assert.Equal(365 + 31 + 28 + 31 + 30 + 31 + 1, actor.gameDay);
 			Assert.Equal(60, actor.GetAbility(eStat.aSensitivity));
@@ -267,7 +258,7 @@ namespace GameTests
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
-			TapThrough();
+			Play.TapThrough();
 			return actor;
 		}
 
@@ -352,7 +343,7 @@ namespace GameTests
 			actor.canEvent = false;
 			MainGameData.Instance.Save();
 			Play.Load("DefaultScene");
-			TapThrough();
+			Play.TapThrough();
 			// With no pet its collider is off: a touch does not reach it.
 			GameObject pet = GameObject.Find("_saoPet");
 			Vector3 start = pet.transform.localPosition;
@@ -421,9 +412,9 @@ namespace GameTests
 			AtHome();
 			MainGameData.Instance.tutorialMgr.on();
 			Assert.Contains("아가씨의 여러가지 정보가 기록되는 곳입니다.", Play.Do("send StatusCallback", "wait 2", "show"));
-			TapThrough();
+			Play.TapThrough();
 			Play.Do("key Escape", "wait 1");
-			TapThrough();
+			Play.TapThrough();
 			Assert.Equal(1, (int)PPUtil.Load("PPSaveData10.sav")[1 + (int)ePP_TUTORIAL_INDEX.STATUS]);
 			Assert.DoesNotContain("아가씨의 여러가지 정보가", Play.Do("send StatusCallback", "wait 2", "show"));
 		}

@@ -147,7 +147,7 @@ namespace GameTests
 			Assert.Equal(4, game.actor.timeRollbackExpireYear);
 			Assert.Equal(new[] { 75, 75, 75, 75 }, Own(game));
 			// Once the new year's talks are read, the back key closes the help book again, and does not ask to quit.
-			for (int i = 0; i < 30 && Play.Do("show").Contains("PanelSystemLayer(Clone)"); i++) Play.Do("click PanelSystemLayer(Clone)", "wait 2");
+			Play.TapThrough();
 			Play.Do("click saoActor", "wait 0.1", "click buttonOpenHelpbook", "key Escape", "wait 0.1");
 			Assert.Null(GameObject.Find("DefaultSceneHelpBook"));
 		}

@@ -56,6 +56,15 @@ namespace GameTests
 			return taps;
 		}
 
+		// Taps the talk windows until the chain hands the home to the player, or a window shows that text.
+		public static string TapThrough(string until = null)
+		{
+			string shown = Do("show");
+			for (int i = 0; i < 30 && shown.Contains("PanelSystemLayer(Clone)") && (until == null || !shown.Contains(until)); i++)
+				shown += Do("click PanelSystemLayer(Clone)", "wait 2", "show");
+			return shown;
+		}
+
 		// The device's storage of this test: where the game's save files go.
 		public static string Documents
 		{
