@@ -311,7 +311,7 @@ public class BattleScene : MonoBehaviour {
 		}
 
 		/// <summary>
-		/// Writes the visit's assessments with SetAbility as absolute values. The prize is added to
+		/// Adds the visit's assessments to the actor's with SetAbility. The prize is added to
 		/// gameGold here only, so it reaches the actor only when the player stops after a win.
 		/// </summary>
 		void	save()

@@ -18,7 +18,7 @@ public class NewCharacterJobScene : MonoBehaviour
 
   /// <summary>
   /// While this is -1 no restored page is pending. Otherwise it holds the job page restored from a
-  /// saved ending index, so the first level-change pass in Update keeps that page instead of
+  /// saved ending index, so a level-change pass in the first Update keeps that page instead of
   /// resetting to 0.
   /// </summary>
   private int firstJobPickerPage = -1;
@@ -205,12 +205,13 @@ public class NewCharacterJobScene : MonoBehaviour
   /// </summary>
   void setIntroMenuSceneActorEndingIndex()
   {
-    // This only logs. An out-of-range selection still throws on the next line, for example with an
-    // empty column.
+    // An out-of-range selection, for example with an empty column, logs and leaves the index
+    // unchanged.
     if (PickerJob.pickerParams[0].column.Length <= PickerJob.pickerParams[0].selectedIndexReadOnly)
     {
       Debug.Log( "array error" );
       Debug.Log( "array error" );
+      return;
     }
 
     string jobName = PickerJob.pickerParams[0].column[PickerJob.pickerParams[0].selectedIndexReadOnly];
@@ -224,8 +225,8 @@ public class NewCharacterJobScene : MonoBehaviour
 
 
   /// <summary>
-  /// Restores both pickers from a saved ending index. The job page is the count of goals at the
-  /// same difficulty that come before it.
+  /// Restores both pickers from a saved ending index. The job page is the count of opened goals at
+  /// the same difficulty that come before it.
   /// </summary>
   void setPagenumsFromIntroMenuSceneActorEndingIndex()
   {
@@ -246,8 +247,8 @@ public class NewCharacterJobScene : MonoBehaviour
     int j = 0;
     while (true)
     {
-      // Walks goals from index 0 until it reaches the saved goal or the list ends. The count
-      // includes goals that are not opened, while the picker lists only opened ones.
+      // Walks goals from index 0 until it reaches the saved goal or the list ends. Like the picker,
+      // the count takes only opened goals.
       CEndingGoalItem goalItem = PPEnding.getEndingGoalItemWithEndingIndex(j);
       if (goalItem == null)
       {
@@ -257,7 +258,7 @@ public class NewCharacterJobScene : MonoBehaviour
       {
         break;
       }
-      if (goalItem.goalDifficult1 == item.goalDifficult1)
+      if (goalItem.goalDifficult1 == item.goalDifficult1 && goalItem.isOpened == true)
       {
         n++;
       }
@@ -266,6 +267,8 @@ public class NewCharacterJobScene : MonoBehaviour
     PickerJob.pickerParams[0].initialIndex = n;
 
     this.firstJobPickerPage = n;
+    // No page yet, so the first Update's job check runs and ends the pending restore on page 0 too.
+    lastJobPickerPage = -1;
   }
 
   // Update is called once per frame
@@ -296,8 +299,8 @@ public class NewCharacterJobScene : MonoBehaviour
           JobArray.Add(info.goalName);
         }
       }
-      // The first level change after a restore keeps the restored column and page. It clears the
-      // flag so later level changes rebuild the list.
+      // A level change in the first Update after a restore keeps the restored column and page. It
+      // clears the flag so later level changes rebuild the list.
       if (this.firstJobPickerPage != -1)
       {
         this.firstJobPickerPage = -1;

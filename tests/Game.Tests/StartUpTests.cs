@@ -38,7 +38,12 @@ namespace GameTests
 			Play.Do("send OnClickInputNameCallback", "type InputName 하나", "send newNameOkCallback", "wait 1");
 			Play.Do("pick MonthPicker 0 4", "pick DayPicker 0 20", "wait 1");
 			Assert.Contains("쌍둥이자리", Play.Do("show"));
-			Play.Do("send OkCallBack", "wait 1", "pick PickerLevel 0 2", "wait 1", "pick PickerJob 0 1", "wait 1");
+			Play.Do("send OkCallBack", "wait 1", "pick PickerLevel 0 2", "wait 1", "send OkCallBack", "wait 1", "send BackCallBack", "wait 1");
+			// Back on the job screen at the saved level's first job, another level lists its own jobs.
+			Play.Do("pick PickerLevel 0 3", "wait 1");
+			Assert.Equal(MainGameData.Instance.endingGoalArray.Cast<CEndingGoalItem>()
+				.First(goal => goal.goalDifficult1 == 3 && goal.isOpened).goalIndex, MainGameData.Instance.new_actorEndingIndex);
+			Play.Do("pick PickerLevel 0 2", "wait 1", "pick PickerJob 0 1", "wait 1");
 			// Level 2 lists the opened goals of difficulty 2; the second one is picked.
 			int job = MainGameData.Instance.endingGoalArray.Cast<CEndingGoalItem>()
 				.Where(goal => goal.goalDifficult1 == 2 && goal.isOpened).ElementAt(1).goalIndex;
